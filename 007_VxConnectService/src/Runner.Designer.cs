@@ -96,7 +96,7 @@ namespace VxConnect.Service
                     Framework.Helpers.WriteServerConfig(config);
 
                     // Create new service host
-                    var baseAddr = $"net.tcp://{address}:{config.Port}/VxConnect";
+                    var baseAddr = $"net.tcp://{(address.ToString() == "0.0.0.0" ? "localhost" : address.ToString())}:{config.Port}/VxConnect";
                     var baseAddress = new Uri(baseAddr);
                     Log.Debug("Creating service host: " + baseAddr);
                     Framework.Core.Instance.Host = new ServiceHost(Framework.Core.Instance, baseAddress);

@@ -59,6 +59,8 @@ namespace VxConnect.Config
             [DataMember]
             public string Name { get; set; }
             [DataMember]
+            public string PrimaryDataInterface { get; set; }
+            [DataMember]
             public string SnapshotUri { get; set; }
             [DataMember]
             public string PtzUri { get; set; }

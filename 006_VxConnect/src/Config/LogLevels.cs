@@ -25,6 +25,8 @@ namespace VxConnect.Config
         [EnumMember]
         Fatal,
         [EnumMember]
-        Off
+        Off,
+        [EnumMember]
+        NoChange
     }
 }

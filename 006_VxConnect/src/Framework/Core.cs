@@ -10,6 +10,7 @@ using CPPCli;
 using Newtonsoft.Json.Linq;
 using NLog;
 using NLog.Config;
+using LogLevel = NLog.LogLevel;
 using VxConnect.Config;
 
 namespace VxConnect.Framework
@@ -73,7 +74,7 @@ namespace VxConnect.Framework
                     {
                         var newCode = code;
                         var newExpireTime = expireTime;
-                        if (newCode == StatusCodes.OK)
+                        if (newCode == StatusCodes.Success)
                         {
                             var stream = GetStream(endpoint);
                             if (stream != null)
@@ -1022,9 +1023,10 @@ namespace VxConnect.Framework
                             ResolutionX = interfaces.XResolution,
                             ResolutionY = interfaces.YResolution,
                             MulticastTestPort = interfaces.MulticastTestPort,
-                            RenderType = interfaces.RenderType,
-                            Format = interfaces.Format,
-                            Protocol = interfaces.Protocol,
+                            RenderType = (InterfaceInfo.RenderTypes) Enum.Parse(typeof(InterfaceInfo.RenderTypes), interfaces.RenderType.ToString(), true),
+                            Format = (InterfaceInfo.StreamFormats) Enum.Parse(typeof(InterfaceInfo.StreamFormats), interfaces.Format.ToString(), true),
+                            Protocol = interfaces.Protocol == DataInterface.StreamProtocols.HTTP ? InterfaceInfo.StreamProtocols.MjpegPull
+                                : interfaces.Protocol == DataInterface.StreamProtocols.RTSP ? InterfaceInfo.StreamProtocols.RtspRtp : InterfaceInfo.StreamProtocols.Unknown,
                         };
 
                         dataInfo.DataInterfaces.Add(interfaceInfo);

@@ -254,7 +254,7 @@ namespace VxConnect.Framework
 				return;
 
 	        // The callback runs on the thread pool so the notify call is not blocked.
-	        Task.Factory.StartNew(() => Core.Instance.StreamStatusCallback(code, endpoint, null));
+	        Task.Factory.StartNew(() => Core.Instance.StreamStatusCallback(code == StreamServer.StatusCodes.Playing ? StatusCodes.Success : StatusCodes.ConnectionLost, endpoint, null));
 
             // Remove stream from queue
             if (code == StreamServer.StatusCodes.Playing)

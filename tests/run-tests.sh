@@ -1,0 +1,18 @@
+#!/bin/bash
+# Builds the solution and runs every test assembly under Mono; the last line is "N passed, N failed".
+set -o pipefail
+cd "$(dirname "$0")/.."
+dotnet build VxConnect.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+dlls=$(ls tests/*/bin/Debug/*.Tests.dll)
+out=$(mktemp)
+MONO_IOMAP=all mono "$runner" $dlls -parallel none -noshadow 2>&1 | tee "$out"
+total=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $3}')
+failed=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $4 + $5}')
+if [ -z "$total" ]; then
+    total=$(grep -oE 'Total: [0-9]+' "$out" | awk '{s += $2} END {print s + 0}')
+    failed=$(grep -oE '(Errors|Failed): [0-9]+' "$out" | awk '{s += $2} END {print s + 0}')
+fi
+[ "$total" -gt 0 ] || failed=$((failed + 1))
+echo "$((total - failed)) passed, $failed failed"
+[ "$failed" -eq 0 ]
