@@ -18,7 +18,7 @@ internal unsafe partial class Module1
             // rejected: a 70-character source keeps its first 63. The next write puts a zero in
             // the last byte whatever strncpy_s left there.
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -31,7 +31,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -43,7 +43,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -56,7 +56,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -68,7 +68,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -93,7 +93,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -105,7 +105,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -119,7 +119,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -128,7 +128,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -137,7 +137,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -155,7 +155,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -164,7 +164,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -173,7 +173,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -182,7 +182,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -238,7 +238,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -247,7 +247,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -256,7 +256,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -265,7 +265,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -274,7 +274,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -283,7 +283,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -292,7 +292,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -301,7 +301,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -386,7 +386,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -395,7 +395,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -404,7 +404,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -413,7 +413,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -422,7 +422,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -431,7 +431,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -440,7 +440,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -449,7 +449,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -460,11 +460,11 @@ internal unsafe partial class Module1
     internal static void InitFields(VxSdk.oh* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -473,11 +473,11 @@ internal unsafe partial class Module1
     internal static VxSdk.oh* ConstructFields(VxSdk.oh* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
         return s;
     }
 
@@ -488,11 +488,11 @@ internal unsafe partial class Module1
     internal static void DestroyFields(VxSdk.oh* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -503,7 +503,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -512,7 +512,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -521,7 +521,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -530,7 +530,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -539,7 +539,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -548,7 +548,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -557,7 +557,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -566,7 +566,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -578,7 +578,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -587,7 +587,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -596,7 +596,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -605,7 +605,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -614,7 +614,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -623,7 +623,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -632,7 +632,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -641,7 +641,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -653,7 +653,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -662,7 +662,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -671,7 +671,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -680,7 +680,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -689,7 +689,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -698,7 +698,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -707,7 +707,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -716,7 +716,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -728,7 +728,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -737,7 +737,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -755,7 +755,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -764,7 +764,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -773,7 +773,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -782,7 +782,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -791,7 +791,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -801,11 +801,11 @@ internal unsafe partial class Module1
     internal static void InitFields(VxSdk.oy* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -814,11 +814,11 @@ internal unsafe partial class Module1
     internal static VxSdk.oy* ConstructFields(VxSdk.oy* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
         return s;
     }
 
@@ -828,11 +828,11 @@ internal unsafe partial class Module1
     internal static void InitFields(VxSdk.oz* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -841,11 +841,11 @@ internal unsafe partial class Module1
     internal static VxSdk.oz* ConstructFields(VxSdk.oz* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
         return s;
     }
 
@@ -855,11 +855,11 @@ internal unsafe partial class Module1
     internal static void DestroyFields(VxSdk.oy* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -868,11 +868,11 @@ internal unsafe partial class Module1
     internal static void DestroyFields(VxSdk.oz* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -883,7 +883,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -892,7 +892,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -901,7 +901,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -919,7 +919,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -928,7 +928,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -937,7 +937,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -946,7 +946,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -956,11 +956,11 @@ internal unsafe partial class Module1
     internal static void InitFields(VxSdk.ph* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -969,11 +969,11 @@ internal unsafe partial class Module1
     internal static VxSdk.ph* ConstructFields(VxSdk.ph* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
         return s;
     }
 
@@ -983,11 +983,11 @@ internal unsafe partial class Module1
     internal static void InitFields(VxSdk.pi* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -996,11 +996,11 @@ internal unsafe partial class Module1
     internal static VxSdk.pi* ConstructFields(VxSdk.pi* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
         return s;
     }
 
@@ -1010,11 +1010,11 @@ internal unsafe partial class Module1
     internal static void DestroyFields(VxSdk.ph* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -1023,11 +1023,11 @@ internal unsafe partial class Module1
     internal static void DestroyFields(VxSdk.pi* s)
     {
         *(int*)s = 0;
-        *(int*)((IntPtr)s + 4L) = 0;
-        *(int*)((IntPtr)s + 8L) = 0;
-        *(int*)((IntPtr)s + 12L) = 0;
-        *(int*)((IntPtr)s + 16L) = 0;
-        *(int*)((IntPtr)s + 20L) = 0;
+        *(int*)((IntPtr)s + 4) = 0;
+        *(int*)((IntPtr)s + 8) = 0;
+        *(int*)((IntPtr)s + 12) = 0;
+        *(int*)((IntPtr)s + 16) = 0;
+        *(int*)((IntPtr)s + 20) = 0;
     }
 
     /// <summary>
@@ -1038,7 +1038,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -1047,7 +1047,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -1056,7 +1056,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -1065,7 +1065,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -1074,7 +1074,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -1083,7 +1083,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -1092,7 +1092,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -1101,7 +1101,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -1113,7 +1113,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -1122,7 +1122,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -1131,7 +1131,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -1140,7 +1140,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -1149,7 +1149,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -1158,7 +1158,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -1167,7 +1167,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -1176,7 +1176,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -1188,7 +1188,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -1197,7 +1197,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -1206,7 +1206,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -1215,7 +1215,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -1224,7 +1224,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -1233,7 +1233,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -1242,7 +1242,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -1251,7 +1251,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -1263,7 +1263,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -1272,7 +1272,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 
@@ -1281,7 +1281,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
-            *(sbyte*)((IntPtr)dst + 511L) = 0;
+            *(sbyte*)((IntPtr)dst + 511) = 0;
         }
     }
 
@@ -1290,7 +1290,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
-            *(sbyte*)((IntPtr)dst + 254L) = 0;
+            *(sbyte*)((IntPtr)dst + 254) = 0;
         }
     }
 
@@ -1299,7 +1299,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
-            *(sbyte*)((IntPtr)dst + 127L) = 0;
+            *(sbyte*)((IntPtr)dst + 127) = 0;
         }
     }
 
@@ -1308,7 +1308,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
-            *(sbyte*)((IntPtr)dst + 8L) = 0;
+            *(sbyte*)((IntPtr)dst + 8) = 0;
         }
     }
 
@@ -1317,7 +1317,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
-            *(sbyte*)((IntPtr)dst + 255L) = 0;
+            *(sbyte*)((IntPtr)dst + 255) = 0;
         }
     }
 
@@ -1326,7 +1326,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
-            *(sbyte*)((IntPtr)dst + 1023L) = 0;
+            *(sbyte*)((IntPtr)dst + 1023) = 0;
         }
     }
 
@@ -1338,7 +1338,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
-            *(sbyte*)((IntPtr)dst + 63L) = 0;
+            *(sbyte*)((IntPtr)dst + 63) = 0;
         }
     }
 
@@ -1347,7 +1347,7 @@ internal unsafe partial class Module1
         if ((IntPtr)src != (IntPtr)0L)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
-            *(sbyte*)((IntPtr)dst + 2047L) = 0;
+            *(sbyte*)((IntPtr)dst + 2047) = 0;
         }
     }
 }
