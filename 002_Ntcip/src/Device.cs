@@ -244,48 +244,48 @@ namespace Ntcip
 
                 #region Daldetia NTCIP
                 //Base Object Definitions //Base OIDs defined in the standard
-                store.Add(new GlobalSetIdParameter(OidConstants.DaldetiaOidGlobalSetIdParameter));
-                store.Add(new GlobalMaxModules(OidConstants.DaldetiaOidGlobalMaxModules));
-                store.Add(new ModuleNumber(OidConstants.DaldetiaOidModuleNumber));
-                store.Add(new ModuleDeviceNode(OidConstants.DaldetiaOidModuleDeviceNode));
-                store.Add(new ModuleMake(OidConstants.DaldetiaOidModuleMake));
-                store.Add(new ModuleModel(OidConstants.DaldetiaOidModuleModel));
-                store.Add(new ModuleVersion(OidConstants.DaldetiaOidModuleVersion));
-                store.Add(new ModuleType(OidConstants.DaldetiaOidModuleType));
-                store.Add(new RangeMaximumPreset(OidConstants.DaldetiaOidRangeMaximumPreset));
-                store.Add(new RangePanLeftLimit(OidConstants.DaldetiaOidRangePanLeftLimit));
-                store.Add(new RangePanRightLimit(OidConstants.DaldetiaOidRangePanRightLimit));
-                store.Add(new RangePanHomePosition(OidConstants.DaldetiaOidRangePanHomePosition));
-                store.Add(new RangeTrueNorthOffset(OidConstants.DaldetiaOidRangeTrueNorthOffset));
-                store.Add(new RangeTiltUpLimit(OidConstants.DaldetiaOidRangeTiltUpLimit));
-                store.Add(new RangeTiltDownLimit(OidConstants.DaldetiaOidRangeTiltDownLimit));
-                store.Add(new RangeZoomLimit(OidConstants.DaldetiaOidRangeZoomLimit));
-                store.Add(new RangeFocusLimit(OidConstants.DaldetiaOidRangeFocusLimit));
-                store.Add(new RangeIrisLimit(OidConstants.DaldetiaOidRangeIrisLimit));
-                store.Add(new RangeMinimumPanStepAngle(OidConstants.DaldetiaOidRangeMinimumPanStepAngle));
-                store.Add(new RangeMinimumTiltStepAngle(OidConstants.DaldetiaOidRangeMinimumTiltStepAngle));
-                store.Add(new TimeoutPan(OidConstants.DaldetiaOidTimeoutPan));
-                store.Add(new TimeoutTilt(OidConstants.DaldetiaOidTimeoutTilt));
-                store.Add(new TimeoutZoom(OidConstants.DaldetiaOidTimeoutZoom));
-                store.Add(new TimeoutFocus(OidConstants.DaldetiaOidTimeoutFocus));
-                store.Add(new TimeoutIris(OidConstants.DaldetiaOidTimeoutIris));
-                store.Add(new PresetGotoPosition(OidConstants.DaldetiaOidPresetGotoPosition));
-                store.Add(new PresetStorePosition(OidConstants.DaldetiaOidPresetStorePosition));
-                store.Add(new PositionPan(OidConstants.DaldetiaOidPositionPan));
-                store.Add(new PositionTilt(OidConstants.DaldetiaOidPositionTilt));
-                store.Add(new PositionZoomLens(OidConstants.DaldetiaOidPositionZoomLens));
-                store.Add(new PositionFocusLens(OidConstants.DaldetiaOidPositionFocusLens));
-                store.Add(new PositionIrisLens(OidConstants.DaldetiaOidPositionIrisLens));
-                store.Add(new SystemCameraFeatureControl(OidConstants.DaldetiaOidSystemCameraFeatureControl));
-                store.Add(new SystemCameraFeatureStatus(OidConstants.DaldetiaOidSystemCameraFeatureStatus));
-                store.Add(new SystemCameraEquipped(OidConstants.DaldetiaOidSystemCameraEquipped));
-                store.Add(new SystemLensFeatureControl(OidConstants.DaldetiaOidSystemLensFeatureControl));
-                store.Add(new SystemLensFeatureStatus(OidConstants.DaldetiaOidSystemLensFeatureStatus));
-                store.Add(new SystemLensEquipped(OidConstants.DaldetiaOidSystemLensEquipped));
-                store.Add(new AlarmStatus(OidConstants.DaldetiaOidAlarmStatus));
-                store.Add(new InputStatus(OidConstants.DaldetiaOidInputStatus));
-                store.Add(new OutputStatus(OidConstants.DaldetiaOidOutputStatus));
-                store.Add(new OutputControl(OidConstants.DaldetiaOidOutputControl));
+                store.Add(new GlobalSetIdParameter(OidConstants.KapschOidGlobalSetIdParameter));
+                store.Add(new GlobalMaxModules(OidConstants.KapschOidGlobalMaxModules));
+                store.Add(new ModuleNumber(OidConstants.KapschOidModuleNumber));
+                store.Add(new ModuleDeviceNode(OidConstants.KapschOidModuleDeviceNode));
+                store.Add(new ModuleMake(OidConstants.KapschOidModuleMake));
+                store.Add(new ModuleModel(OidConstants.KapschOidModuleModel));
+                store.Add(new ModuleVersion(OidConstants.KapschOidModuleVersion));
+                store.Add(new ModuleType(OidConstants.KapschOidModuleType));
+                store.Add(new RangeMaximumPreset(OidConstants.KapschOidRangeMaximumPreset));
+                store.Add(new RangePanLeftLimit(OidConstants.KapschOidRangePanLeftLimit));
+                store.Add(new RangePanRightLimit(OidConstants.KapschOidRangePanRightLimit));
+                store.Add(new RangePanHomePosition(OidConstants.KapschOidRangePanHomePosition));
+                store.Add(new RangeTrueNorthOffset(OidConstants.KapschOidRangeTrueNorthOffset));
+                store.Add(new RangeTiltUpLimit(OidConstants.KapschOidRangeTiltUpLimit));
+                store.Add(new RangeTiltDownLimit(OidConstants.KapschOidRangeTiltDownLimit));
+                store.Add(new RangeZoomLimit(OidConstants.KapschOidRangeZoomLimit));
+                store.Add(new RangeFocusLimit(OidConstants.KapschOidRangeFocusLimit));
+                store.Add(new RangeIrisLimit(OidConstants.KapschOidRangeIrisLimit));
+                store.Add(new RangeMinimumPanStepAngle(OidConstants.KapschOidRangeMinimumPanStepAngle));
+                store.Add(new RangeMinimumTiltStepAngle(OidConstants.KapschOidRangeMinimumTiltStepAngle));
+                store.Add(new TimeoutPan(OidConstants.KapschOidTimeoutPan));
+                store.Add(new TimeoutTilt(OidConstants.KapschOidTimeoutTilt));
+                store.Add(new TimeoutZoom(OidConstants.KapschOidTimeoutZoom));
+                store.Add(new TimeoutFocus(OidConstants.KapschOidTimeoutFocus));
+                store.Add(new TimeoutIris(OidConstants.KapschOidTimeoutIris));
+                store.Add(new PresetGotoPosition(OidConstants.KapschOidPresetGotoPosition));
+                store.Add(new PresetStorePosition(OidConstants.KapschOidPresetStorePosition));
+                store.Add(new PositionPan(OidConstants.KapschOidPositionPan));
+                store.Add(new PositionTilt(OidConstants.KapschOidPositionTilt));
+                store.Add(new PositionZoomLens(OidConstants.KapschOidPositionZoomLens));
+                store.Add(new PositionFocusLens(OidConstants.KapschOidPositionFocusLens));
+                store.Add(new PositionIrisLens(OidConstants.KapschOidPositionIrisLens));
+                store.Add(new SystemCameraFeatureControl(OidConstants.KapschOidSystemCameraFeatureControl));
+                store.Add(new SystemCameraFeatureStatus(OidConstants.KapschOidSystemCameraFeatureStatus));
+                store.Add(new SystemCameraEquipped(OidConstants.KapschOidSystemCameraEquipped));
+                store.Add(new SystemLensFeatureControl(OidConstants.KapschOidSystemLensFeatureControl));
+                store.Add(new SystemLensFeatureStatus(OidConstants.KapschOidSystemLensFeatureStatus));
+                store.Add(new SystemLensEquipped(OidConstants.KapschOidSystemLensEquipped));
+                store.Add(new AlarmStatus(OidConstants.KapschOidAlarmStatus));
+                store.Add(new InputStatus(OidConstants.KapschOidInputStatus));
+                store.Add(new OutputStatus(OidConstants.KapschOidOutputStatus));
+                store.Add(new OutputControl(OidConstants.KapschOidOutputControl));
                 #endregion
 
                 #region TAC Device Status
@@ -322,7 +322,7 @@ namespace Ntcip
                 case NtcipPluginInfo.AuthTypes.MD5:
                     authProvider = new MD5AuthenticationProvider(new OctetString(Plugin.Instance.AuthString));
                     break;
-                case NtcipPluginInfo.AuthTypes.SHA1:
+                case NtcipPluginInfo.AuthTypes.SHA:
                     authProvider = new SHA1AuthenticationProvider(new OctetString(Plugin.Instance.AuthString));
                     break;
                 case NtcipPluginInfo.AuthTypes.None:
@@ -986,7 +986,7 @@ namespace Ntcip
 
                     if (value.TypeCode != SnmpType.OctetString)
                         throw new ArgumentException("Invalid data type.", "value");
-                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionPan) ? 3 : 2;
+                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionTilt) ? 3 : 2;
                     var val = value.ToBytes().Skip(2).ToArray();
                     RequireLength(val, 1);
                     var opcode = val[0];
@@ -1057,7 +1057,7 @@ namespace Ntcip
                     if (value.TypeCode != SnmpType.OctetString)
                         throw new ArgumentException("Invalid data type.", "value");
 
-                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionPan) ? 3 : 2;
+                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionZoomLens) ? 3 : 2;
                     var val = value.ToBytes().Skip(2).ToArray();
                     RequireLength(val, 1);
                     var opcode = val[0];

@@ -13,7 +13,7 @@ namespace Ntcip
     /// Serves both as the plugin's log facade over NLog and as the SharpSnmpLib pipeline request
     /// logger.
     /// </summary>
-    public class Logger : ILogger
+    public class Logger : Lextm.SharpSnmpLib.Pipeline.ILogger
     {
         public void Debug(string message)
         {

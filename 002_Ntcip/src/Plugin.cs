@@ -21,7 +21,7 @@ namespace Ntcip
         public string Version => Helpers.GetVersion();
         public string Id => "E7D357A2-3734-4EAA-9F07-40F10AD0F878";
         public string LogName => "Plugin.Ntcip";
-        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.FullPlugin };
+        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.Ptz };
 
         public string MacAddress { get; set; }
         public int Port { get; set; }
@@ -92,7 +92,7 @@ namespace Ntcip
                 SnmpUser = string.Empty;
                 AuthString = string.Empty;
                 PrivacyString = string.Empty;
-                AuthType = NtcipPluginInfo.AuthTypes.Md5;
+                AuthType = NtcipPluginInfo.AuthTypes.MD5;
                 PrivacyType = NtcipPluginInfo.PrivacyTypes.None;
                 StreamConfig = new List<NtcipStreamConfig>();
             }

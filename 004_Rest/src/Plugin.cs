@@ -21,7 +21,7 @@ namespace Rest
         
         public string Id => "57115928-13D2-4849-8684-E9AFC6CA948C";
         public string LogName => "Plugin.Rest";
-        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.Output };
+        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.Ptz };
 
         // Network Settings
         public string MacAddress { get; set; }
@@ -29,6 +29,7 @@ namespace Rest
         public bool Enabled { get; set; }
 
         private WebServiceHost _host = null;
+        private MonoWeb.Relay _relay = null;
         private Service PTZService { get; set; }
 
         /// <summary>
@@ -107,7 +108,10 @@ namespace Rest
                 if (PTZService.StreamList.Count == 0)
                     return;
 
-                _host = new WebServiceHost(PTZService, new Uri($"http://{ip}:{Port}/"));
+                // The host listens on loopback; the relay takes http://{ip}:{Port}/ for it (see MonoWeb).
+                var hostPort = MonoWeb.FreeLoopbackPort();
+                var paths = new List<string>();
+                _host = new WebServiceHost(PTZService, new Uri($"http://127.0.0.1:{hostPort}/"));
 
                 foreach (var sl in PTZService.StreamList)
                 {
@@ -117,12 +121,16 @@ namespace Rest
                     // Parse out the relative url from the stream config.
                     var streamUri = new Uri(sl.Key.Uri);
 
-                    _host.AddServiceEndpoint(typeof(IService), new WebHttpBinding(), streamUri.AbsolutePath);
+                    var endpoint = _host.AddServiceEndpoint(typeof(IService), new WebHttpBinding { ContentTypeMapper = new MonoWeb.RawMapper() }, streamUri.AbsolutePath);
+                    endpoint.Behaviors.Add(new MonoWeb.Behavior());
+                    paths.Add(streamUri.AbsolutePath);
                     Log.Info($"Added REST interface: http://{(ip == "0.0.0.0" ? "localhost" : ip)}:{Port}{streamUri.AbsolutePath}");
                 }
 
                 _host.Description.Behaviors.Find<ServiceDebugBehavior>().HttpHelpPageEnabled = false;
                 _host.Open();
+                _relay = new MonoWeb.Relay(ip, Port, hostPort, paths);
+                Log.Debug($"REST host on http://127.0.0.1:{hostPort}/, relayed from port {Port}");
             }
             catch (Exception ex)
             {
@@ -137,6 +145,8 @@ namespace Rest
                 Core.ConfigChanged -= OnConfigChanged;
                 Core.StreamsModified -= OnStreamsModified;
 
+                _relay?.Dispose();
+                _relay = null;
                 _host?.Close();
             }
             catch (Exception ex)

@@ -1451,7 +1451,7 @@ namespace VxConnect.Framework
         public bool LoadPlugins()
         {
             string[] pluginFiles = null;
-            var path = AppDomain.CurrentDomain.BaseDirectory + "Plugins";
+            var path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Plugins");
             if (System.IO.Directory.Exists(path))
                 pluginFiles = System.IO.Directory.GetFiles(path, "*.dll");
             if (pluginFiles == null) return false;

@@ -287,12 +287,12 @@ namespace VxConnect.Framework
 
             var digAttrs = new Dictionary<object, object>();
             digAttrs.Add("_type", "NewDigitalPtzPreset");
-            // The fallback digital preset is named PRESET{index} and stores raw controller
-            // positions, not the mapped values AddDigitalPreset sends.
+            // The fallback digital preset is named PRESET{index} and stores the current position
+            // mapped the way AddDigitalPreset maps it (heading, tilt 0..180, zoom 0..100).
             digAttrs.Add("name",string.Format("PRESET{0}",index));
-            digAttrs.Add("x",response.Data.PositionX);
-            digAttrs.Add("y",response.Data.PositionY);
-            digAttrs.Add("z",response.Data.PositionZ);           
+            digAttrs.Add("x",Map(response.Data.Limits.Pan.Min, response.Data.Limits.Pan.Max == 0 ? 36000 : response.Data.Limits.Pan.Max, -180, 180, response.Data.PositionX));
+            digAttrs.Add("y",Map(response.Data.Limits.Tilt.Min, response.Data.Limits.Tilt.Max, 0, 180, response.Data.PositionY));
+            digAttrs.Add("z",Map(response.Data.Limits.Zoom.Min, response.Data.Limits.Zoom.Max, 0, 100, response.Data.PositionZ));           
             var presetReq2 = CreateRequest(Method.POST, JsonConvert.SerializeObject(digAttrs), response.Data.Embedded.Presets.Links.AddDigitalPreset);
             var presetResponse2 = Client.Execute(presetReq2);
             ValidateResponse(presetResponse2);
