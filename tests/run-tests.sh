@@ -6,7 +6,9 @@ dotnet build VxConnect.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 f
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(ls tests/*/bin/Debug/*.Tests.dll)
 out=$(mktemp)
-MONO_IOMAP=all mono "$runner" $dlls -parallel none -noshadow 2>&1 | tee "$out"
+# The client's forms need an X display: without one the runner goes under a virtual one.
+xvfb=""; [ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
+MONO_IOMAP=all $xvfb mono "$runner" $dlls -parallel none -noshadow 2>&1 | tee "$out"
 total=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $3}')
 failed=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $4 + $5}')
 if [ -z "$total" ]; then

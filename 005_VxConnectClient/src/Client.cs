@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using VxConnect.Config;
 using VxConnect.Framework;
-using VxConnect.Framework.Helpers;
+using static VxConnect.Framework.Helpers;
 
 namespace VxConnect.Client
 {
@@ -112,7 +112,7 @@ namespace VxConnect.Client
             {
                 Log.Info("Logging in to service as {0}", username);
                 ValidationResponses validation = Channel.Login(username, password);
-                if (validation != ValidationResponses.Accepted)
+                if (validation != ValidationResponses.Success)
                     return validation;
 
                 ICommunicationObject channel = Channel as ICommunicationObject;
@@ -128,7 +128,7 @@ namespace VxConnect.Client
             }
             catch (Exception)
             {
-                return ValidationResponses.ServerError;
+                return ValidationResponses.Unknown;
             }
         }
 
@@ -145,7 +145,12 @@ namespace VxConnect.Client
                 if (channel.State == CommunicationState.Faulted)
                     channel.Abort();
                 else
-                    channel.Close();
+                {
+                    // Mono's net.tcp Close() waits out CloseTimeout and then throws, so a close
+                    // that does not finish at once falls back to Abort.
+                    try { channel.Close(TimeSpan.FromSeconds(1)); }
+                    catch (Exception) { channel.Abort(); }
+                }
             }
 
             Channel = null;
@@ -160,8 +165,8 @@ namespace VxConnect.Client
 
         private static void HandleDisconnect()
         {
-            ValidationResponses loginResult = ValidationResponses.Rejected;
-            while (loginResult != ValidationResponses.Accepted)
+            ValidationResponses loginResult = ValidationResponses.Fail;
+            while (loginResult != ValidationResponses.Success)
             {
                 try
                 {
@@ -169,7 +174,7 @@ namespace VxConnect.Client
                     Disconnect();
                     Create(HostUri);
                     loginResult = Login(string.Empty, string.Empty);
-                    if (loginResult != ValidationResponses.Accepted)
+                    if (loginResult != ValidationResponses.Success)
                     {
                         Log.Trace("Unable to reconnect, prompting user");
                         DialogResult dialogResult;
@@ -187,7 +192,7 @@ namespace VxConnect.Client
                         {
                             Log.Trace("Exiting based on user input");
                             Global.MainForm.LogOut();
-                            loginResult = ValidationResponses.Accepted;
+                            loginResult = ValidationResponses.Success;
                         }
                     }
                 }

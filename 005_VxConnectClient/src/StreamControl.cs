@@ -63,15 +63,15 @@ namespace VxConnect.Client
             }
             else if (isRegistered)
             {
-                if (Global.StatusList[key] == StatusCodes.LicenseGrace)
+                if (Global.StatusList[key] == StatusCodes.GraceSuccess)
                 {
                     statusImage = UnlicensedImage;
                 }
                 else
                 {
-                    // StatusCodes.None means online. Any other code besides LicenseGrace shows as
+                    // StatusCodes.Success means online. Any other code besides GraceSuccess shows as
                     // offline.
-                    statusImage = Global.StatusList[key] == StatusCodes.None ?
+                    statusImage = Global.StatusList[key] == StatusCodes.Success ?
                         OnlineImage : OfflineImage;
                 }
             }
@@ -114,7 +114,7 @@ namespace VxConnect.Client
                             cell.ToolTipText = "The license on the system that hosts this stream has expired.";
                             break;
 
-                        case StatusCodes.LicenseGrace:
+                        case StatusCodes.GraceSuccess:
                             newStatus = UnlicensedImage;
                             cell.ToolTipText = "The license grace period is active for this stream.";
                             if (expireTime.HasValue)
@@ -125,7 +125,7 @@ namespace VxConnect.Client
                             break;
 
                         default:
-                            newStatus = code == StatusCodes.None ? OnlineImage : OfflineImage;
+                            newStatus = code == StatusCodes.Success ? OnlineImage : OfflineImage;
                             cell.ToolTipText = null;
                             break;
                     }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using VxConnect.Client.Properties;
 using VxConnect.Config;
-using VxConnect.Config.DataSources;
+using static VxConnect.Config.DataSources;
 using VxConnect.Framework;
 
 using Timer = System.Windows.Forms.Timer;
@@ -519,7 +519,7 @@ namespace VxConnect.Client
                     LiveEnabled = cbxUserLive.Checked,
                     PlaybackEnabled = cbxUserRecorded.Checked,
                     PtzEnabled = cbxUserPtz.Checked,
-                    OnvifUserLevel = OnvifPluginInfo.UserLevels.Admin,
+                    OnvifUserLevel = OnvifPluginInfo.UserLevels.Administrator,
                 };
 
                 // Permissions are replaced only when the assignments dialog produced a list;
