@@ -6,9 +6,11 @@ dotnet build VxConnect.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 f
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 dlls=$(ls tests/*/bin/Debug/*.Tests.dll)
 out=$(mktemp)
-# The client's forms need an X display: without one the runner goes under a virtual one.
-xvfb=""; [ -n "$DISPLAY" ] || xvfb="xvfb-run -a"
-MONO_IOMAP=all $xvfb mono "$runner" $dlls -parallel none -noshadow 2>&1 | tee "$out"
+# The tests run in a network namespace of their own with only the loopback interface, and with a
+# private config folder, so they reach no other address and leave this machine's saved config
+# alone; the client's forms get a virtual display there.
+MONO_IOMAP=all unshare -mn bash -c 'mkdir -p /usr/share/Dranetia && mount -t tmpfs tmpfs /usr/share/Dranetia &&
+    ip link set lo up && exec "$@"' tests xvfb-run -a mono "$runner" $dlls -parallel none -noshadow 2>&1 | tee "$out"
 total=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $3}')
 failed=$(grep -E '^\s+GRAND TOTAL:' "$out" | awk '{print $4 + $5}')
 if [ -z "$total" ]; then

@@ -11,9 +11,8 @@ using PtzNamespace = Onvif.Ptz;
 using ImagingNamespace = Onvif.Imaging;
 using VxConnect.Config;
 using VxConnect;
-using VxConnect.Common;
 using System.Linq;
-using Onvif.Helpers;
+using VxConnect.Framework;
 
 namespace Onvif
 {
@@ -27,7 +26,7 @@ namespace Onvif
             // Accounts are matched by StreamPrefix against the name taken from the request
             // context; if none matches, the call succeeds with an empty response and nothing is
             // changed.
-            AccountInfo account = Framework.Core.Instance.GetAccounts().FirstOrDefault(acct => acct.StreamPrefix == accountName);
+            AccountInfo account = VxConnect.Framework.Core.Instance.GetAccounts().FirstOrDefault(acct => acct.StreamPrefix == accountName);
             if(account == null)
             {
                 return retVal;
@@ -73,7 +72,7 @@ namespace Onvif
             // account.
             if(userChangeList.Count > 0)
             {
-                Framework.Core.Instance.EditUsers(account.Id, userChangeList);
+                VxConnect.Framework.Core.Instance.EditUsers(account.Id, userChangeList);
             }
 
             return retVal;

@@ -389,7 +389,7 @@ namespace Onvif
             // "/account/profileName"; an unmatched key makes the indexer throw rather than return
             // an empty address.
             ret.Uri = StreamList[streamName].Uri;
-            var myIp = Helpers.GetFirstIpV4Address().ToString();
+            var myIp = (Helpers.GetFirstIpV4Address() ?? System.Net.IPAddress.Loopback).ToString();
             if (ret.Uri.Contains("localhost"))
             {
                 ret.Uri = ret.Uri.Replace("localhost", myIp);

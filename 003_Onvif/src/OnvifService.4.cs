@@ -11,8 +11,6 @@ using Onvif.Ptz;
 using System.ServiceModel.Channels;
 using Onvif.Event;
 using System.Reflection;
-using Onvif.Entities;
-using VxConnect.Common;
 using VxConnect.Config;
 using VxConnect.Framework;
 
@@ -718,7 +716,7 @@ namespace Onvif
             // The first IPv4 address of this host replaces localhost so a remote client gets an
             // address it can reach; it is looked up on every call, even when the URI has no
             // localhost.
-            var ip = Helpers.GetFirstIpV4Address().ToString();
+            var ip = (Helpers.GetFirstIpV4Address() ?? System.Net.IPAddress.Loopback).ToString();
             if (result.Uri.Contains("localhost")) result.Uri = result.Uri.Replace("localhost", ip);
 
 

@@ -12,6 +12,7 @@ using Onvif.Ptz;
 using VxConnect.Config;
 using VxConnect.Framework;
 using System.Net;
+using DateTime = System.DateTime;
 
 namespace Onvif
 {

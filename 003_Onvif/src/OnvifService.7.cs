@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VxConnect.Config;
 using VxConnect.Framework;
-using VxConnect.Plugin;
 using Onvif.Device;
 using System.ServiceModel;
 using Onvif.Imaging;

@@ -13,6 +13,7 @@ using Onvif.Event;
 using Onvif.Imaging;
 using Onvif.Media;
 using Onvif.Ptz;
+using DateTime = System.DateTime;
 
 namespace Onvif
 {

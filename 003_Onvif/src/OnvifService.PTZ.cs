@@ -3,7 +3,6 @@ using System.Linq;
 using System.ServiceModel;
 using Onvif.Ptz;
 using NLog;
-using VxConnect.Common;
 using VxConnect.Config;
 using VxConnect.Framework;
 using System.Reflection;

@@ -223,7 +223,8 @@ namespace Onvif
             //Simple Scope Matching    
             var localEndpoint = new IPEndPoint(IPAddress.Parse(Plugin.Instance.LocalIp),WsDiscoveryPort);
 
-            if (!Equals(senderEndpoint.Address, localEndpoint.Address))
+            // only the device's own announcements (sent from its discovery port) are skipped, so a client on this host is answered
+            if (!Equals(senderEndpoint, localEndpoint))
             {
                 Plugin.Log.Debug("Probe received from {0}", senderEndpoint.Address);
 

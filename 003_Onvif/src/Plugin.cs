@@ -40,7 +40,7 @@ namespace Onvif
 
         public string LogName => "Plugin.Onvif";
 
-        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.Streaming, PluginTypes.Video };
+        public List<PluginTypes> AvailableTypes => new List<PluginTypes> { PluginTypes.Onvif };
 
         public string MacAddress { get; set; }
         public int Port { get; set; }
@@ -116,7 +116,8 @@ namespace Onvif
                 // configure for local lookup if needed
                 if (MacAddress == "localhost")
                 {
-                    LocalIp = Helpers.GetFirstIpV4Address().ToString();
+                    // with no routable IPv4 address this host is reached on the loopback address
+                    LocalIp = (Helpers.GetFirstIpV4Address() ?? IPAddress.Loopback).ToString();
                 }
                 foreach (var iface in Core.Instance.GetNetworkInfo().Interfaces)
                 {
@@ -187,11 +188,22 @@ namespace Onvif
                 _serviceInstance = new OnvifService();
                 _host = new ServiceHost(_serviceInstance, baseAddress);
                 if (_host == null) return;
+                // the service's addresses come from Configure, which Mono's ServiceHost does not call
+                OnvifService.Configure(new ServiceConfiguration(_host));
 
                 var metadataBehavior = _host.Description.Behaviors.Find<ServiceMetadataBehavior>() ??
                     new ServiceMetadataBehavior();
                 metadataBehavior.HttpGetEnabled = true;
-                metadataBehavior.MetadataExporter.PolicyVersion = PolicyVersion.Policy15;
+                try
+                {
+                    // a lambda, so a runtime without the member fails here and not the whole method
+                    new Action(() => metadataBehavior.MetadataExporter.PolicyVersion = PolicyVersion.Policy15)();
+                }
+                catch (MissingMethodException ex)
+                {
+                    // Mono has no HTTP metadata export (no MetadataExporter.PolicyVersion)
+                    Log.Debug(ex.Message);
+                }
                 metadataBehavior.HttpGetUrl = new Uri(baseAddress + "onvif/mex");
                 _host.Description.Behaviors.Add(metadataBehavior);
 
@@ -205,14 +217,15 @@ namespace Onvif
                     deviceService.Contract.Name = "Device";
                     deviceService.Contract.Namespace = "http://www.onvif.org/ver10/device/wsdl";
 
-                    // add media service endpoint
-                    var mediaService = _host.AddServiceEndpoint(typeof(Media.IMedia), defaultBinding,
+                    // add media service endpoint (each endpoint its own binding: Mono puts the endpoints of one binding
+                    // instance on one channel dispatcher at the first one's address, and the others are never answered)
+                    var mediaService = _host.AddServiceEndpoint(typeof(Media.IMedia), new CustomBinding(defaultBinding),
                         "/onvif/media_service");
                     mediaService.Contract.Name = "Media";
                     mediaService.Contract.Namespace = "http://www.onvif.org/ver10/media/wsdl";
 
                     // add imaging service endpoint
-                    var imagingService = _host.AddServiceEndpoint(typeof(Imaging.IImaging), defaultBinding,
+                    var imagingService = _host.AddServiceEndpoint(typeof(Imaging.IImaging), new CustomBinding(defaultBinding),
                         "/onvif/imaging_service");
                     imagingService.Contract.Name = "Imaging";
                     imagingService.Contract.Namespace = "http://www.onvif.org/ver20/imaging/wsdl";
@@ -223,7 +236,7 @@ namespace Onvif
                     eventService.Contract.Namespace = "http://www.onvif.org/ver10/events/wsdl";
 
                     // add ptz endpoint
-                    var ptzService = _host.AddServiceEndpoint(typeof(Ptz.IPTZ), defaultBinding, "/onvif/ptz_service");
+                    var ptzService = _host.AddServiceEndpoint(typeof(Ptz.IPTZ), new CustomBinding(defaultBinding), "/onvif/ptz_service");
                     ptzService.Contract.Name = "PTZService";
                     ptzService.Contract.Namespace = "http://www.onvif.org/ver20/ptz/wsdl";
 

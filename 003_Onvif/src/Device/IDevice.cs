@@ -48,7 +48,7 @@ namespace Onvif.Device {
         [Onvif.Behaviors.OnvifSecurityOperationBehavoir("SetSystemDateAndTime", "http://www.onvif.org/ver10/device/wsdl", 0)]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(DeviceEntity))]
-        void SetSystemDateAndTime(SetDateTimeType DateTimeType, bool DaylightSavings, TimeZone TimeZone, System.DateTime UTCDateTime);
+        void SetSystemDateAndTime(SetDateTimeType DateTimeType, bool DaylightSavings, TimeZone TimeZone, DateTime UTCDateTime);
 
         [System.ServiceModel.OperationContractAttribute(ReplyAction="*")]
         [Onvif.Behaviors.OnvifSecurityOperationBehavoir("GetSystemDateAndTime", "http://www.onvif.org/ver10/device/wsdl", 3)]
