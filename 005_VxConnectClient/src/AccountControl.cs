@@ -74,7 +74,8 @@ namespace VxConnect.Client
         }
 
         /// <summary>
-        /// Fills the stream and user grids with the same rows StreamControl builds on a tab change.
+        /// Clears the stream and user grids and fills the open tab's grid through StreamControl's
+        /// tab-change handler, which fills the other one when its tab is opened.
         /// </summary>
         private void ShowAccount(AccountInfo account)
         {
@@ -87,43 +88,7 @@ namespace VxConnect.Client
             if (account == null)
                 return;
 
-            account.Streams.Sort((x, y) => string.Compare(x.Uri, y.Uri, StringComparison.Ordinal));
-            foreach (var stream in account.Streams)
-            {
-                object[] streamRow =
-                {
-                    stream.Enabled,
-                    stream.Uri,
-                    stream.Source.Name,
-                    Helpers.UppercaseFirst(stream.Source.SelectedInterface?.DataEncodingId),
-                    stream.UseMulticast,
-                    stream.LiveEnabled,
-                    stream.PlaybackEnabled,
-                    stream.PtzEnabled
-                };
-                var i = Global.StreamCtrl.dgvStreams.Rows.Add(streamRow);
-                Global.StreamCtrl.dgvStreams.Rows[i].Tag = account;
-                ((TextAndImageCell)Global.StreamCtrl.dgvStreams.Rows[i].Cells[1]).Image = StreamControl.GetStatusImage(stream);
-            }
-
-            account.Users.Sort((x, y) => string.Compare(x.Username, y.Username, StringComparison.Ordinal));
-            foreach (var user in account.Users)
-            {
-                var assigned = user.UseAllStreams ? "All" : user.StreamPermissions.Count(p => p.Enabled).ToString();
-                object[] userRow =
-                {
-                    user.Enabled,
-                    user.Username,
-                    assigned,
-                    user.PtzPriority,
-                    user.LiveEnabled,
-                    user.PlaybackEnabled,
-                    user.PtzEnabled
-                };
-                var i = Global.StreamCtrl.dgvUsers.Rows.Add(userRow);
-                Global.StreamCtrl.dgvUsers.Rows[i].Tag = account;
-            }
-
+            Global.StreamCtrl.tcfgConfig_SelectedIndexChanged(this, EventArgs.Empty);
             Global.StreamCtrl.dgvStreams.ClearSelection();
             Global.StreamCtrl.dgvUsers.ClearSelection();
         }

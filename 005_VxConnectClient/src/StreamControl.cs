@@ -432,7 +432,7 @@ namespace VxConnect.Client
             }
         }
 
-        private void tcfgConfig_SelectedIndexChanged(object sender, EventArgs e)
+        internal void tcfgConfig_SelectedIndexChanged(object sender, EventArgs e)
         {
             Global.SettingsCtrl.lblHint.Text = tcfgConfig.SelectedIndex == 0 ? "Select a Stream" : "Select a User";
             Global.SettingsCtrl.ToggleControls(false);
