@@ -1002,7 +1002,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Delta Tilt");
                             RequireLength(val, 4);
                             int deltaVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int deltaAngle = (increaseby == 2) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int deltaAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             deltaAngle = ((val[1] & 0x80) == 0) ? deltaAngle : deltaAngle * -1;
                             _controller.RelativeMove(null, deltaAngle, null, null, deltaVelocity, 127);
                             break;
@@ -1011,7 +1011,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Absolute Tilt");
                             RequireLength(val, 4);
                             int absoluteVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int absoluteAngle = (increaseby == 2) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int absoluteAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             if (absoluteAngle > 300 && absoluteAngle != 0)
                                 absoluteAngle = absoluteAngle - 36000;
                             _controller.AbsoluteMove(null, _controller.ConvertTiltRange(absoluteAngle), null, null, absoluteVelocity, 127);
@@ -1044,7 +1044,7 @@ namespace Ntcip
                 {
                     var controllerData = _controller.GetPtzControllerData();
                     _positionzoomlens[0] = Convert.ToByte((controllerData.VelocityZ == 0) ? 0 : 3);
-                    _positionzoomlens[1] = Convert.ToByte(controllerData.VelocityZ);
+                    _positionzoomlens[1] = (byte)controllerData.VelocityZ;
                     _positionzoomlens[2] = (byte)(controllerData.PositionZ % 256);
                     _positionzoomlens[3] = (byte)(controllerData.PositionZ / 256);
 

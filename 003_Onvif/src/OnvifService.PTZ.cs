@@ -137,7 +137,7 @@ namespace Onvif
         {
             string accountSid = GetAccountFromContext();
 
-            Media.Profile profile = _profileList.FirstOrDefault(profiles => profiles.PTZConfiguration.NodeToken == nodeToken);
+            Media.Profile profile = _profileList.FirstOrDefault(profiles => profiles.PTZConfiguration?.NodeToken == nodeToken);
 
             if (string.IsNullOrEmpty(profile?.streamPrefix) || !string.Equals(profile.streamPrefix, accountSid,
                    StringComparison.CurrentCultureIgnoreCase))
@@ -234,7 +234,7 @@ namespace Onvif
 
             for (int idx = 0; idx < _profileList.Count; idx++)
             {
-                if (string.Equals(_profileList[idx].streamPrefix, accountSid, StringComparison.CurrentCultureIgnoreCase))
+                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, accountSid, StringComparison.CurrentCultureIgnoreCase))
                 {
                     Ptz.PTZNode node = GetNode(_profileList[idx].PTZConfiguration.NodeToken);
                     response.PTZNode[idx] = node;
@@ -361,7 +361,7 @@ namespace Onvif
 
             for (int idx = 0; idx < _profileList.Count; idx++)
             {
-                if (string.Equals(_profileList[idx].streamPrefix, acc, StringComparison.CurrentCultureIgnoreCase))
+                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, acc, StringComparison.CurrentCultureIgnoreCase))
                 {
                     Ptz.PTZConfiguration cfg = GetConfiguration(_profileList[idx].PTZConfiguration.token);
                     response.PTZConfiguration[idx] = cfg;

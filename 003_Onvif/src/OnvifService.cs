@@ -628,7 +628,7 @@ namespace Onvif
                     Enabled = true,
                     LiveEnabled = true,
                     PlaybackEnabled = true,
-                    PtzEnabled = user.UserLevel > OnvifPluginInfo.UserLevels.User,
+                    PtzEnabled = user.UserLevel < OnvifPluginInfo.UserLevels.User,
                 };
 
                 userList.Add(userinfo);

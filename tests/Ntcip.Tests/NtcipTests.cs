@@ -53,7 +53,6 @@ namespace Ntcip.Tests
             var config = new ServerConfig();
             config.VxSystems.Add(new VxSystem { Id = "vx-system-1", Ip = "127.0.0.1", Port = 443, Username = "admin", Password = "admin" });
             var account = new AccountInfo { Id = "acc-1", StreamPrefix = "acme", Streams = streams.ToList() };
-            account.Users.Add(new UserInfo { Id = "u-1", Username = "admin", Password = "admin", Enabled = true, PtzEnabled = true });
             config.Accounts.Add(account);
             config.Plugins.Add(new NtcipPluginInfo
             {
@@ -154,6 +153,9 @@ namespace Ntcip.Tests
             Assert.Equal(10000, camera.PositionX);
             Assert.Equal(1000, camera.PositionZ);
             Assert.Equal(new byte[] { 0, 0, 0x10, 0x27 }, Raw(Get(PositionPan)));
+            // Absolute tilt to -30 degrees (33000, high byte first) maps -9300..300 onto tilt 0..9000.
+            Assert.Equal(ErrorCode.NoError, Set("1.3.6.1.4.1.1206.4.2.7.4.2.0", new OctetString(new byte[] { 2, 0, 0x80, 0xE8 })).ErrorStatus.ToErrorCode());
+            Assert.Equal(5906, Camera().PositionY);
         }
 
         [Fact]
@@ -242,6 +244,13 @@ namespace Ntcip.Tests
             Set(PositionPan, new OctetString(new byte[] { 0 }));
             Assert.Equal(0, Camera().VelocityX);
             Assert.Equal(ErrorCode.WrongType, Set(PositionPan, new OctetString(new byte[0])).ErrorStatus.ToErrorCode());
+            // Zooming out reads back with the negative speed as a byte.
+            Set("1.3.6.1.4.1.1206.4.2.7.4.3.0", new OctetString(new byte[] { 3, 0xFF }));
+            var speed = Camera().VelocityZ;
+            var zoom = Get("1.3.6.1.4.1.1206.4.2.7.4.3.0");
+            Set("1.3.6.1.4.1.1206.4.2.7.4.3.0", new OctetString(new byte[] { 0 }));
+            Assert.Equal(ErrorCode.NoError, zoom.ErrorStatus.ToErrorCode());
+            Assert.Equal(new byte[] { 3, (byte)speed }, Raw(zoom).Take(2));
         }
 
         [Fact]

@@ -46,7 +46,7 @@ namespace Onvif.Tests
             Core.Instance.Systems.Add(new VXSystem("127.0.0.1", 443, true, "x"));
 
             var account = Core.Instance.AddAccount(new AccountInfo { Name = "Acct", StreamPrefix = "acct" });
-            Core.Instance.AddUser(account.Id, new UserInfo { Username = "admin", Password = AdminPassword, Enabled = true, PtzEnabled = true, OnvifUserLevel = OnvifPluginInfo.UserLevels.Administrator }, false);
+            Core.Instance.AddUser(account.Id, new UserInfo { Username = "op", Password = AdminPassword, Enabled = true, PtzEnabled = true, OnvifUserLevel = OnvifPluginInfo.UserLevels.Administrator }, false);
             Core.Instance.AddUser(account.Id, new UserInfo { Username = "viewer", Password = "viewer-pass", Enabled = true, OnvifUserLevel = OnvifPluginInfo.UserLevels.User }, false);
             foreach (var camera in new[] { "Dome", "Lobby", "Lobby" })
             {
@@ -121,8 +121,8 @@ namespace Onvif.Tests
             }
         }
 
-        /// <summary>Calls a service as the admin user; fails the test on a fault.</summary>
-        protected static XDocument Call(string service, string body, string user = "admin", string password = AdminPassword)
+        /// <summary>Calls a service as the account's administrator; fails the test on a fault.</summary>
+        protected static XDocument Call(string service, string body, string user = "op", string password = AdminPassword)
         {
             var answer = Post(Base + service, Envelope(body, user, password));
             Assert.True(answer.Item1 == 200, answer.Item2?.ToString());

@@ -55,6 +55,25 @@ namespace Onvif.Tests
         }
 
         [Fact]
+        public void Ptz_NodesAndConfigurationsPassOverProfilesWithoutPtz()
+        {
+            var nodes = Call("ptz_service", "<tptz:GetNodes/>").Descendants().Where(e => e.Name.LocalName == "PTZNode").ToList();
+            var node = (string)nodes.Single().Attribute("token");
+            Assert.Equal(node, (string)Call("ptz_service", $"<tptz:GetNode><tptz:NodeToken>{node}</tptz:NodeToken></tptz:GetNode>").Descendants().Single(e => e.Name.LocalName == "PTZNode").Attribute("token"));
+            Assert.Single(Call("ptz_service", "<tptz:GetConfigurations/>").Descendants().Where(e => e.Name.LocalName == "PTZConfiguration"));
+        }
+
+        [Fact]
+        public void Device_CreatedOperatorsAndAdministratorsGetPtz()
+        {
+            Call("device_service", "<tds:CreateUsers><tds:User><tt:Username>op2</tt:Username><tt:Password>op2-pass1</tt:Password><tt:UserLevel>Operator</tt:UserLevel></tds:User>"
+                + "<tds:User><tt:Username>guest</tt:Username><tt:Password>guest-pass1</tt:Password><tt:UserLevel>User</tt:UserLevel></tds:User></tds:CreateUsers>");
+            var users = VxConnect.Framework.Core.Instance.GetAccounts().Single().Users;
+            Assert.True(users.Single(u => u.Username == "op2").PtzEnabled);
+            Assert.False(users.Single(u => u.Username == "guest").PtzEnabled);
+        }
+
+        [Fact]
         public void Imaging_MovesTheFocus()
         {
             var source = Call("media_service", "<trt:GetProfiles/>").Descendants().First(e => e.Name.LocalName == "Profiles" && (string)e.Attribute("token") == "dome")
@@ -70,14 +89,14 @@ namespace Onvif.Tests
         {
             const string wsdl = "http://www.onvif.org/ver10/events/wsdl/";
             var created = Post(Base + "event_service", Envelope("<tev:CreatePullPointSubscription><tev:InitialTerminationTime>PT60S</tev:InitialTerminationTime></tev:CreatePullPointSubscription>",
-                "admin", AdminPassword, wsdl + "EventPortType/CreatePullPointSubscriptionRequest", Base + "event_service"));
+                "op", AdminPassword, wsdl + "EventPortType/CreatePullPointSubscriptionRequest", Base + "event_service"));
             Assert.True(created.Item1 == 200, created.Item2?.ToString());
             var subscription = Value(created.Item2, "Address");
             Assert.StartsWith(Base + "event_service/", subscription);
             var token = Value(Call("ptz_service", "<tptz:SetPreset><tptz:ProfileToken>dome</tptz:ProfileToken><tptz:PresetName>gate</tptz:PresetName></tptz:SetPreset>"), "PresetToken");
             Call("ptz_service", $"<tptz:GotoPreset><tptz:ProfileToken>dome</tptz:ProfileToken><tptz:PresetToken>{token}</tptz:PresetToken></tptz:GotoPreset>");
             var pulled = Post(subscription, Envelope("<tev:PullMessages><tev:Timeout>PT1S</tev:Timeout><tev:MessageLimit>10</tev:MessageLimit></tev:PullMessages>",
-                "admin", AdminPassword, wsdl + "PullPointSubscription/PullMessagesRequest", subscription));
+                "op", AdminPassword, wsdl + "PullPointSubscription/PullMessagesRequest", subscription));
             Assert.True(pulled.Item1 == 200, pulled.Item2?.ToString());
             var topics = pulled.Item2.Descendants().Where(e => e.Name.LocalName == "Topic").Select(e => e.Value.Trim()).ToList();
             Assert.Contains("tns1:PTZController/PTZPresets/Invoked", topics);
@@ -103,14 +122,14 @@ namespace Onvif.Tests
         [Fact]
         public void Auth_RefusesWrongPasswordsAndLowUserLevelsAndChallengesForHttpDigest()
         {
-            var wrong = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", "admin", "wrong"));
+            var wrong = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", "op", "wrong"));
             Assert.Equal("NotAuthorized", Subcode(wrong.Item2));
             var viewer = Post(Base + "device_service", Envelope("<tds:GetUsers/>", "viewer", "viewer-pass"));
             Assert.Equal("NotAuthorized", Subcode(viewer.Item2));
             var anonymous = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", null, null));
             Assert.Equal(401, anonymous.Item1);
             Assert.StartsWith("Digest ", anonymous.Item3["WWW-Authenticate"]);
-            var digest = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", null, null), new NetworkCredential("admin", AdminPassword));
+            var digest = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", null, null), new NetworkCredential("op", AdminPassword));
             Assert.Equal(200, digest.Item1);
             Assert.Equal("Dranetia", Value(digest.Item2, "Manufacturer"));
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel.Web;
 using System.Text;
 using CPPCli;
@@ -222,6 +223,20 @@ namespace Rest.Tests
             Assert.Equal(401, Send("GET", "dome/position", "op", "wrong").Item1);
             var notFound = Assert.Throws<WebFaultException<ErrorResponse>>(() => new PtzControl("acct/nope", "op", "op-pass"));
             Assert.Equal(HttpStatusCode.NotFound, notFound.StatusCode);
+        }
+
+        /// <summary>A PUT with an empty Content-Type is relayed as one without: it is answered and the plug-in stays up.</summary>
+        [Fact]
+        public void Relay_TakesAnEmptyContentTypeAsMissing()
+        {
+            using (var client = new TcpClient("127.0.0.1", RestPort))
+            {
+                var stream = client.GetStream();
+                var request = Encoding.ASCII.GetBytes("PUT /acct/dome/presets/5 HTTP/1.1\r\nHost: 127.0.0.1\r\nContent-Type:\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                stream.Write(request, 0, request.Length);
+                Assert.StartsWith("HTTP/1.1 403", new StreamReader(stream).ReadLine());
+            }
+            Assert.Equal(200, Send("GET", "dome/position").Item1);
         }
 
         /// <summary>AbsoluteMove sends the position as given and each speed as a positive share of the maximum.</summary>

@@ -214,7 +214,7 @@ namespace Rest.Ptz
                         forward.Headers["Authorization"] = request.Headers["Authorization"];
                     if (forward.Method == "POST" || forward.Method == "PUT")
                     {
-                        forward.ContentType = request.ContentType ?? "application/json";
+                        forward.ContentType = string.IsNullOrEmpty(request.ContentType) ? "application/json" : request.ContentType;
                         var body = new MemoryStream();
                         request.InputStream.CopyTo(body);
                         forward.ContentLength = body.Length;

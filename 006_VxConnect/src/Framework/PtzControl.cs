@@ -94,19 +94,20 @@ namespace VxConnect.Framework
             }
 
             // Exact, case-sensitive match against the account's users. The unprefixed name is used
-            // here.
+            // here. A caller with usePrefixedUser off (a plug-in on the system's own login) is no
+            // account user, so these checks are left to the camera side.
             var user = account.Users.FirstOrDefault(u => u.Username == username);
-            if (user == null)
+            if (usePrefixedUser && user == null)
             {
                 throw new WebFaultException<ErrorResponse>(new ErrorResponse { Code = "Unauthorized", Field = null, Message = "User is not authorized to use this resource.", Resource = null }, HttpStatusCode.Forbidden);
             }
-            if (!user.PtzEnabled)
+            if (usePrefixedUser && !user.PtzEnabled)
             {
                 throw new WebFaultException<ErrorResponse>(new ErrorResponse { Code = "Unauthorized", Field = null, Message = "User is not authorized to use this resource.", Resource = null }, HttpStatusCode.Forbidden);
             }
             // A permission entry for this stream with PTZ off denies access even when the
             // user-level flag is on. A user with no entry for the stream passes.
-            if (user.StreamPermissions.Where(perm => perm.StreamId == stream.Id).Any(perm => !perm.PtzEnabled))
+            if (usePrefixedUser && user.StreamPermissions.Where(perm => perm.StreamId == stream.Id).Any(perm => !perm.PtzEnabled))
             {
                  throw new WebFaultException<ErrorResponse>(new ErrorResponse { Code = "Unauthorized", Field = null, Message = "User is not authorized to use this resource.", Resource = null }, HttpStatusCode.Forbidden);
             }
