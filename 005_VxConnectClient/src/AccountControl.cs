@@ -85,6 +85,9 @@ namespace VxConnect.Client
             Global.StreamCtrl.lblHint.Visible = account == null;
             tbxAccountName.Text = account?.Name ?? string.Empty;
             tbxStreamPrefix.Text = account?.StreamPrefix ?? string.Empty;
+            // Core carries no prefix change to an account's streams and users, so only a new
+            // account takes one.
+            tbxStreamPrefix.ReadOnly = account != null;
             if (account == null)
                 return;
 

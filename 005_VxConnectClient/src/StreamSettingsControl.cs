@@ -179,6 +179,7 @@ namespace VxConnect.Client
 
         private void ButtonStreamCancel_Click(object sender, EventArgs e)
         {
+            SourceModified = false;
             Global.StreamCtrl.dgvStreams.Enabled = true;
             Global.AccountCtrl.dgvAccounts.Enabled = true;
 
@@ -493,6 +494,9 @@ namespace VxConnect.Client
                 SourceModified = true;
                 SelectedInfo = SelectDataSrc.SelectedInfo;
                 SelectedIface = SelectDataSrc.SelectedIface;
+                // Shown as a selected row shows it, before Save stores it.
+                lblStreamDataSource.Text = SelectedInfo.Name;
+                lblStreamDataInterface.Text = Helpers.UppercaseFirst(SelectedIface?.DataEncodingId);
             }
         }
 
@@ -526,6 +530,9 @@ namespace VxConnect.Client
                 // otherwise the user keeps its existing list.
                 if (SelectedPermissions != null)
                     userInfo.StreamPermissions = SelectedPermissions;
+                // The dialog result is cleared so the next add or edit does not reuse a list
+                // picked for this user.
+                SelectedPermissions = null;
 
                 var newAccountInfo = Client.AddUser(account.Id, userInfo, true);
 
@@ -577,6 +584,7 @@ namespace VxConnect.Client
 
                         if (SelectedPermissions != null)
                             userInfo.StreamPermissions = SelectedPermissions;
+                        SelectedPermissions = null;
 
                         var newAccountInfo = Client.EditUser(account.Id, userInfo, true);
 
@@ -601,6 +609,7 @@ namespace VxConnect.Client
 
         private void ButtonUserCancel_Click(object sender, EventArgs e)
         {
+            SelectedPermissions = null;
             Global.StreamCtrl.dgvUsers.Enabled = true;
             Global.AccountCtrl.dgvAccounts.Enabled = true;
 

@@ -209,6 +209,8 @@ namespace VxConnect.Client.Tests
             Click(accounts, "ButtonAddAccount_Click");
             Assert.Equal("acme", Saved.Accounts.Single().StreamPrefix);
             Assert.Equal(1, accounts.dgvAccounts.Rows.Count);
+            // Core carries no prefix change to the streams, so only a new account takes one.
+            Assert.True(accounts.tbxStreamPrefix.ReadOnly);
 
             accounts.tbxAccountName.Text = "Acme West";
             Click(accounts, "ButtonSaveAccount_Click");
@@ -218,6 +220,7 @@ namespace VxConnect.Client.Tests
             Answer(DialogResult.OK, () => Click(accounts, "ButtonDeleteAccount_Click"));
             Assert.Empty(Saved.Accounts);
             Assert.Equal(0, accounts.dgvAccounts.Rows.Count);
+            Assert.False(accounts.tbxStreamPrefix.ReadOnly);
         }
 
         [Theory]
@@ -271,6 +274,15 @@ namespace VxConnect.Client.Tests
             saved = Saved.Accounts.Single().Streams.Single();
             Assert.Equal(Client.StreamServerEndpoint() + "acme/hall", saved.Uri);
             Assert.False(saved.PlaybackEnabled);
+
+            // A source picked before Cancel is not applied by the next save.
+            settings.SourceModified = true;
+            settings.SelectedInfo = new DataSources.Info { Name = "Dome" };
+            Click(settings, "ButtonStreamCancel_Click");
+            SelectRow(streams, 0);
+            Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(1, 0));
+            Click(settings, "ButtonStreamSave_Click");
+            Assert.Equal("Lobby", Saved.Accounts.Single().Streams.Single().Source.Name);
 
             Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(0, 0));
             Assert.False(Saved.Accounts.Single().Streams.Single().Enabled);
@@ -339,6 +351,13 @@ namespace VxConnect.Client.Tests
             Answer(DialogResult.OK, () => Call(Global.StreamCtrl, "dgvUsers_CellClick", users, new DataGridViewCellEventArgs(7, 0)));
             Assert.Empty(Saved.Accounts.Single().Users);
             Assert.DoesNotContain(Core.Instance.Systems[0].GetUsers(), u => u.Name == "acme_alice");
+
+            // The list picked for alice does not reach the next user saved.
+            Click(Global.StreamCtrl, "btnAddUser_Click");
+            settings.tbxUserName.Text = "bob";
+            settings.tbxUserPassword.Text = "password2";
+            Click(settings, "ButtonUserSave_Click");
+            Assert.Empty(Saved.Accounts.Single().Users.Single().StreamPermissions);
         }
 
         [Theory]
