@@ -624,7 +624,7 @@ namespace Onvif
                     Password = user.Password,
                     OnvifUserLevel = user.UserLevel,
                     UseAllStreams = true,
-                    PtzPriority = (int)user.UserLevel,
+                    PtzPriority = (int)user.UserLevel + 1,
                     Enabled = true,
                     LiveEnabled = true,
                     PlaybackEnabled = true,

@@ -67,10 +67,16 @@ namespace Onvif.Tests
         public void Device_CreatedOperatorsAndAdministratorsGetPtz()
         {
             Call("device_service", "<tds:CreateUsers><tds:User><tt:Username>op2</tt:Username><tt:Password>op2-pass1</tt:Password><tt:UserLevel>Operator</tt:UserLevel></tds:User>"
-                + "<tds:User><tt:Username>guest</tt:Username><tt:Password>guest-pass1</tt:Password><tt:UserLevel>User</tt:UserLevel></tds:User></tds:CreateUsers>");
+                + "<tds:User><tt:Username>guest</tt:Username><tt:Password>guest-pass1</tt:Password><tt:UserLevel>User</tt:UserLevel></tds:User>"
+                + "<tds:User><tt:Username>admin2</tt:Username><tt:Password>admin2-pass</tt:Password><tt:UserLevel>Administrator</tt:UserLevel></tds:User></tds:CreateUsers>");
             var users = VxConnect.Framework.Core.Instance.GetAccounts().Single().Users;
             Assert.True(users.Single(u => u.Username == "op2").PtzEnabled);
+            Assert.True(users.Single(u => u.Username == "admin2").PtzEnabled);
             Assert.False(users.Single(u => u.Username == "guest").PtzEnabled);
+            // The client's PTZ Priority box takes 1 to 250; the levels keep their order.
+            var priorities = new[] { "admin2", "op2", "guest" }.Select(n => users.Single(u => u.Username == n).PtzPriority).ToList();
+            Assert.All(priorities, p => Assert.InRange(p, 1, 250));
+            Assert.Equal(priorities.OrderBy(p => p), priorities);
         }
 
         [Fact]
