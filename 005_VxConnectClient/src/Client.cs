@@ -51,7 +51,7 @@ namespace VxConnect.Client
 
                 // create our net tcp binding & allow full transfer size of objects
                 NetTcpBinding binding
-                    = new NetTcpBinding(SecurityMode.None, false)
+                    = new NetTcpBinding(SecurityMode.Transport, false)
                     {
                         CloseTimeout = new TimeSpan(0, 1, 0),
                         OpenTimeout = new TimeSpan(0, 1, 0),

@@ -101,7 +101,7 @@ namespace VxConnect.Service
                     Log.Debug("Creating service host: " + baseAddr);
                     Framework.Core.Instance.Host = new ServiceHost(Framework.Core.Instance, baseAddress);
 
-                    var binding = new NetTcpBinding(SecurityMode.None)
+                    var binding = new NetTcpBinding(SecurityMode.Transport)
                                       {
                                           CloseTimeout = new TimeSpan(0, 1, 0),
                                           OpenTimeout = new TimeSpan(0, 1, 0),
@@ -208,7 +208,7 @@ namespace VxConnect.Service
         /// </summary>
         public void OnDebugStop()
         {
-            Task.Run(() => this.OnStop());
+            Task.Run(() => this.OnStop()).Wait();
         }
 
         /// <inheritdoc />

@@ -33,7 +33,7 @@ namespace Core.Tests
             for (var i = 0; i < 100 && VxConnect.Framework.Core.Instance.Host?.State != CommunicationState.Opened; i++)
                 Thread.Sleep(100);
             Thread.Sleep(500);
-            _factory = new DuplexChannelFactory<ICore>(new InstanceContext(this), new NetTcpBinding(SecurityMode.None),
+            _factory = new DuplexChannelFactory<ICore>(new InstanceContext(this), new NetTcpBinding(SecurityMode.Transport),
                 new EndpointAddress(new Uri($"net.tcp://localhost:{WcfPort}/VxConnect"), EndpointIdentity.CreateDnsIdentity("VxConnect")));
             Client = _factory.CreateChannel();
         }
