@@ -47,7 +47,7 @@ namespace Ntcip
             {
                 Device.PTZControl = new PtzControl(serverhost + remotedevice, system.Username, system.Password, false);
             }
-            catch (Exception) { return; }
+            catch (Exception ex) { Plugin.Log.Error(ex); return; }
 
             if (Device.PTZControl == null)
                 return;
@@ -1305,6 +1305,7 @@ namespace Ntcip
         public sealed class AlarmStatus : ScalarObject
         {
             readonly byte[] _alarmstatus = new byte[1];
+            readonly StreamInfo _stream = Stream;
 
             public AlarmStatus(ObjectIdentifier oid) : base(oid)
             {
@@ -1317,7 +1318,7 @@ namespace Ntcip
                 {
                     BitArray unknown = new BitArray(8)
                     {
-                        [5] = !Stream.Source.HasLive
+                        [5] = !_stream.Source.HasLive
                     };
                     unknown.CopyTo(_alarmstatus, 0);
                     return new OctetString(_alarmstatus);

@@ -124,6 +124,12 @@ namespace Ntcip.Tests
             Assert.Equal(new[] { "Dranetia", "Dome PTZ", "Dome PTZ", "SN0002", "360" }, pdu.Variables.Take(5).Select(v => v.Data.ToString()));
             // Position: moving flag, speed, then the position low byte first.
             Assert.Equal(new byte[] { 0, 0, (byte)(x % 256), (byte)(x / 256) }, ((OctetString)pdu.Variables[5].Data).GetRaw());
+
+            // The alarm status is the agent's own stream's: a stream without live video added after the dome leaves the dome's clear.
+            var lobby = Stream("lobby", false);
+            lobby.Source.HasLive = false;
+            Load(Config(null, Stream("dome", true), lobby));
+            Assert.Equal(new byte[] { 0 }, Raw(Get("1.3.6.1.4.1.1206.4.2.7.6.1.0")));
         }
 
         [Fact]
