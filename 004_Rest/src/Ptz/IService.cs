@@ -128,7 +128,7 @@ namespace Rest.Ptz
         #region View
 
         [OperationContract]
-        [WebInvoke(Method = "POST", UriTemplate = "view?percentX={x}&percentY={y}", ResponseFormat = WebMessageFormat.Json)]
+        [WebInvoke(Method = "POST", UriTemplate = "view?percentX={x}&percentY={y}&percentZ={z}", ResponseFormat = WebMessageFormat.Json)]
         void RelativePercentageMove(string x, string y, string z);
 
         #endregion

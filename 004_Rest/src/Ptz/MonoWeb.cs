@@ -76,7 +76,7 @@ namespace Rest.Ptz
             }
         }
 
-        /// <summary>Mono reads a parameter that the URI leaves out (view's z, an omitted query value) from the
+        /// <summary>Mono reads a parameter that the URI leaves out (an omitted query value) from the
         /// body, which no operation has; here it is null, as on .NET. Mono also leaves RelativePathSegments
         /// empty for the "*" template (Options reads them); they are the wildcard segments there.</summary>
         private class UriFormatter : IDispatchMessageFormatter
