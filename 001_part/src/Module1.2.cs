@@ -216,7 +216,7 @@ internal unsafe partial class Module1
         dateTime = dateTime.ToUniversalTime();
         // Fields: 10 for the date, 1 for T, 8 for the time, 4 for .fff and 1 for Z. That gives 24
         // characters, for example a value ending in ".045Z" for 45 milliseconds.
-        string str = dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'");
+        string str = dateTime.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'", System.Globalization.CultureInfo.InvariantCulture);
 
         new marshal_context();
         // The buffer comes from the unmanaged global heap and the caller owns it. Release it with
