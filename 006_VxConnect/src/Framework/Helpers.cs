@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Runtime.ConstrainedExecution;
@@ -202,7 +204,25 @@ namespace VxConnect.Framework
         }
 
 		/// <summary>
-		/// Returns null when decryption fails, or when the payload is not a ServerConfig.
+		/// Lets BinaryFormatter build only what datastore.dat holds: the config's own types, lists
+		/// of them or of strings, and Guid. Any other type in the file fails the read.
+		/// </summary>
+		sealed class ConfigBinder : SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				var type = Type.GetType(typeName + ", " + assemblyName, true);
+				var item = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : type;
+				if (item == typeof(string) || item == typeof(Guid) ||
+				    (item.Assembly == typeof(ServerConfig).Assembly && item.Namespace == typeof(ServerConfig).Namespace))
+					return type;
+				throw new SerializationException("Type not allowed in the config: " + typeName);
+			}
+		}
+
+		/// <summary>
+		/// Returns null when decryption fails, or when the payload is another config type. A payload
+		/// naming a type outside the config throws SerializationException (see ConfigBinder).
 		/// </summary>
 		public static ServerConfig Unprotect(byte[] data)
 		{
@@ -213,7 +233,7 @@ namespace VxConnect.Framework
 
 		        using (var ms = new MemoryStream())
 		        {
-		            var bf = new BinaryFormatter();
+		            var bf = new BinaryFormatter { Binder = new ConfigBinder() };
 		            ms.Write(decryptData, 0, decryptData.Length);
 		            ms.Seek(0, SeekOrigin.Begin);
 		            return bf.Deserialize(ms) as ServerConfig;
@@ -239,8 +259,8 @@ namespace VxConnect.Framework
 
 
 		/// <summary>
-		/// Retries until the read raises no exception. A missing file ends the loop with a default
-		/// ClientConfig.
+		/// Retries while the read raises an IOException. A missing file, or one that cannot be read
+		/// or parsed, ends the loop with a default ClientConfig.
 		/// </summary>
 		public static ClientConfig ReadClientConfig()
 		{
@@ -260,15 +280,16 @@ namespace VxConnect.Framework
 						else
 						{
 							var reader = new XmlSerializer(typeof (ClientConfig));
-							var file = new StreamReader(path);
-							config = (ClientConfig) reader.Deserialize(file);
-							file.Close();
+							using (var file = new StreamReader(path))
+								config = (ClientConfig) reader.Deserialize(file);
 							run = false;
 						}
 					}
 					catch (Exception e)
 					{
 						Log.Error(e);
+						// Only an IOException, such as a file held open elsewhere, is tried again.
+						run = e is IOException;
 					}
 				}
 
@@ -277,8 +298,8 @@ namespace VxConnect.Framework
 		}
 
 		/// <summary>
-		/// Retries until the file is written. Holding ConfigLock makes readers wait for a complete
-		/// file.
+		/// Retries while the write raises an IOException; any other failure is logged and ends it.
+		/// Holding ConfigLock makes readers wait for a complete file.
 		/// </summary>
 		public static void WriteClientConfig(ClientConfig config)
 		{
@@ -290,15 +311,14 @@ namespace VxConnect.Framework
 					try
 					{
 						var writer = new XmlSerializer(typeof (ClientConfig));
-						var file = File.Create(GetConfigPath() + "//Config.xml");
-
-						writer.Serialize(file, config);
-						file.Close();
+						using (var file = File.Create(GetConfigPath() + "//Config.xml"))
+							writer.Serialize(file, config);
 						run = false;
 					}
 					catch (Exception e)
 					{
 						Log.Error(e);
+						run = e is IOException;
 					}
 				}
 			}
@@ -307,7 +327,7 @@ namespace VxConnect.Framework
 		/// <summary>
 		/// datastore.dat holds a BinaryFormatter-serialized byte array, which is the protected
 		/// ServerConfig, matching WriteServerConfig. A missing file yields a default ServerConfig;
-		/// a decrypt failure yields null.
+		/// a file that cannot be read, deserialized or decrypted yields null.
 		/// </summary>
 		public static ServerConfig ReadServerConfig()
 		{
@@ -345,7 +365,7 @@ namespace VxConnect.Framework
 								continue;
 							}
 
-							var bf = new BinaryFormatter();
+							var bf = new BinaryFormatter { Binder = new ConfigBinder() };
 							config = Unprotect((byte[])bf.Deserialize(file));
 							file.Close();
 							run = false;
@@ -355,6 +375,8 @@ namespace VxConnect.Framework
 					{
 						if (file != null) file.Dispose();
 						Log.Error(e);
+						config = null;
+						run = false;
 					}
 				}
 
@@ -369,20 +391,24 @@ namespace VxConnect.Framework
 				var run = true;
 				// Encryption runs once; only the file write is retried.
 				byte[] data = Protect(accounts);
+				// Nothing was encrypted: the saved file is left as it is and the caller gets the failure.
+				if (data == null)
+					throw new CryptographicException("The server config could not be encrypted.");
 				while (run)
 				{
 					try
 					{
 						var bf = new BinaryFormatter();
-						var file = File.Create(Path.Combine(GetConfigPath(), "datastore.dat"));
-
-						bf.Serialize(file, data);
-						file.Close();
+						using (var file = File.Create(Path.Combine(GetConfigPath(), "datastore.dat")))
+							bf.Serialize(file, data);
 						run = false;
 					}
 					catch (Exception e)
 					{
 						Log.Error(e);
+						// Only an IOException, such as a file held open elsewhere, is tried again.
+						if (!(e is IOException))
+							throw;
 					}
 				}
 			}
