@@ -127,8 +127,40 @@ namespace Core.Tests
         }
 
         [Fact]
+        public void UserEditsReachTheStreamServerWithoutVxSystem()
+        {
+            var account = _service.Client.AddAccount(new AccountInfo { Name = "Solo", StreamPrefix = "solo" });
+            _service.Client.AddUser(account.Id, User("bob"));
+            _service.Client.AddStream(account.Id, Stream("solo", "cam1", "rtsp://127.0.0.1:1/none"));
+            var bob = _service.Client.GetUsers(account.Id).Single();
+            bob.Password = "new";
+            _service.Client.EditUser(account.Id, bob);
+            Assert.Equal(401, ServiceFixture.Describe("solo/cam1", "bob", "pw"));
+            Assert.Equal(200, ServiceFixture.Describe("solo/cam1", "bob", "new"));
+
+            bob.Username = "rob";
+            _service.Client.EditUser(account.Id, bob);
+            Assert.Equal(401, ServiceFixture.Describe("solo/cam1", "bob", "new"));
+            Assert.Equal(200, ServiceFixture.Describe("solo/cam1", "rob", "new"));
+        }
+
+        [Fact]
         public void StreamServerRestartsOnNewSettings()
         {
+            var camera = new TcpListener(IPAddress.Loopback, 0);
+            camera.Start();
+            var source = $"rtsp://127.0.0.1:{((IPEndPoint) camera.LocalEndpoint).Port}/up";
+            int Calls(string endpoint)
+            {
+                WaitFor(() => { lock (_service.Callbacks) return _service.Callbacks.Any(c => c.Item2 == endpoint); });
+                Thread.Sleep(1000);
+                lock (_service.Callbacks) return _service.Callbacks.Count(c => c.Item2 == endpoint);
+            }
+
+            _service.Client.SubscribeClient();
+            var account = _service.Client.AddAccount(new AccountInfo { Name = "Restart", StreamPrefix = "restart" });
+            _service.Client.AddStream(account.Id, Stream("restart", "before", source));
+            var callsBefore = Calls("restart/before");
             var config = _service.Client.GetConfig();
             config.StreamingPort = ServiceFixture.RtspPort + 1;
             _service.Client.SetConfig(config);
@@ -137,11 +169,16 @@ namespace Core.Tests
                 Assert.Equal($"rtsp://localhost:{ServiceFixture.RtspPort + 1}/", _service.Client.StreamServerEndpoint());
                 Assert.Equal(404, ServiceFixture.Describe("x/y", port: ServiceFixture.RtspPort + 1));
                 Assert.Throws<SocketException>(() => ServiceFixture.Describe("x/y"));
+
+                // A stream's status is called back as often after the restart as before it.
+                _service.Client.AddStream(account.Id, Stream("restart", "after", source));
+                Assert.Equal(callsBefore, Calls("restart/after"));
             }
             finally
             {
                 config.StreamingPort = ServiceFixture.RtspPort;
                 _service.Client.SetConfig(config);
+                camera.Stop();
             }
         }
 

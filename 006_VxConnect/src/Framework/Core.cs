@@ -67,7 +67,9 @@ namespace VxConnect.Framework
         public void StreamStatusCallback(StatusCodes code, string endpoint, DateTime? expireTime)
         {
             var delChannels = new List<ICallback>();
-            foreach (var channel in CallbackChannels)
+            List<ICallback> channels;
+            lock (CallbackChannels) channels = CallbackChannels.ToList();
+            foreach (var channel in channels)
                 try
                 {
                     if (((ICommunicationObject) channel).State == CommunicationState.Opened)
@@ -107,7 +109,7 @@ namespace VxConnect.Framework
                     Log.Error(e);
                 }
 
-            CallbackChannels.RemoveAll(x => delChannels.Contains(x));
+            lock (CallbackChannels) CallbackChannels.RemoveAll(x => delChannels.Contains(x));
         }
 
         public AccountInfo AddAccount(AccountInfo accountInfo)
@@ -300,11 +302,12 @@ namespace VxConnect.Framework
                         vxSystem.GraceLicenseActive = true;
                         vxSystem.GraceLicenseExpiration = tempSystem.GraceLicenseExpirationTime;
                     }
-                    else if (!ValidateUser(tempSystem) || Systems.Any(sys => sys.Id == (tempSystem.Id ?? string.Empty)))
-                    {
-                        tempSystem.Dispose();
-                        return null;
-                    }
+                }
+
+                if (!ValidateUser(tempSystem) || Systems.Any(sys => sys.Id == (tempSystem.Id ?? string.Empty)))
+                {
+                    tempSystem.Dispose();
+                    return null;
                 }
 
                 tempSystem.InternalEvent += VxSystemOnInternalEvent;
@@ -587,7 +590,7 @@ namespace VxConnect.Framework
                     plugins.Add(pluginInfo);
                     Helpers.WriteServerConfig(serverConfig);
                     ConfigChanged?.Invoke(pluginInfo.Id);
-                    return editPlugin;
+                    return pluginInfo;
                 }
             }
             catch (Exception e)
@@ -725,20 +728,6 @@ namespace VxConnect.Framework
                                     u.Name == accountInfo.StreamPrefix + "_" + oldUserInfo.Username);
                                 if (role != null) systems.DeleteRole(role);
 
-                                //remove permissions
-                                foreach (var streams in accountInfo.Streams)
-                                {
-                                    var segments = new Uri(streams.Uri).Segments;
-                                    Media.RemoveUserPermission(segments[1] + segments.Last(), oldUserInfo.Username);
-                                }
-
-                                Media.RemoveUser(oldUserInfo, accountInfo.StreamPrefix);
-                                Media.AddUser(newUserInfo, accountInfo.StreamPrefix);
-
-                                //add new permissions
-                                foreach (var streams in accountInfo.Streams)
-                                    Media.AddUserPermission(streams, newUserInfo);
-
                                 //create new new user and role
                                 var name = accountInfo.StreamPrefix + "_" + newUserInfo.Username;
                                 users.Clear();
@@ -784,23 +773,7 @@ namespace VxConnect.Framework
                                     if (oldUserInfo.Password != newUserInfo.Password)
                                     {
                                         toEditUser.SetPassword(newUserInfo.Password, false);
-                                        Media.RemoveUser(newUserInfo, accountInfo.StreamPrefix);
-                                        Media.AddUser(newUserInfo, accountInfo.StreamPrefix);
                                     }
-
-                                    //update permissions
-                                    if (oldUserInfo.UseAllStreams != newUserInfo.UseAllStreams ||
-                                        oldUserInfo.Enabled != newUserInfo.Enabled ||
-                                        oldUserInfo.LiveEnabled != newUserInfo.LiveEnabled ||
-                                        oldUserInfo.PlaybackEnabled != newUserInfo.PlaybackEnabled ||
-                                        oldUserInfo.StreamPermissions != newUserInfo.StreamPermissions)
-                                        foreach (var streams in accountInfo.Streams)
-                                        {
-                                            var segments = new Uri(streams.Uri).Segments;
-                                            Media.RemoveUserPermission(segments[1] + segments.Last(),
-                                                oldUserInfo.Username);
-                                            Media.AddUserPermission(streams, newUserInfo);
-                                        }
 
                                     if (oldUserInfo.PtzEnabled != newUserInfo.PtzEnabled ||
                                         oldUserInfo.PtzPriority != newUserInfo.PtzPriority)
@@ -836,6 +809,46 @@ namespace VxConnect.Framework
                                     }
                                 }
                             }
+                        }
+
+                        // The stream server's user is updated once, with or without VX systems.
+                        if (oldUserInfo.Username != newUserInfo.Username)
+                        {
+                            //remove permissions
+                            foreach (var streams in accountInfo.Streams)
+                            {
+                                var segments = new Uri(streams.Uri).Segments;
+                                Media.RemoveUserPermission(segments[1] + segments.Last(), oldUserInfo.Username);
+                            }
+
+                            Media.RemoveUser(oldUserInfo, accountInfo.StreamPrefix);
+                            Media.AddUser(newUserInfo, accountInfo.StreamPrefix);
+
+                            //add new permissions
+                            foreach (var streams in accountInfo.Streams)
+                                Media.AddUserPermission(streams, newUserInfo);
+                        }
+                        else
+                        {
+                            if (oldUserInfo.Password != newUserInfo.Password)
+                            {
+                                Media.RemoveUser(newUserInfo, accountInfo.StreamPrefix);
+                                Media.AddUser(newUserInfo, accountInfo.StreamPrefix);
+                            }
+
+                            //update permissions
+                            if (oldUserInfo.UseAllStreams != newUserInfo.UseAllStreams ||
+                                oldUserInfo.Enabled != newUserInfo.Enabled ||
+                                oldUserInfo.LiveEnabled != newUserInfo.LiveEnabled ||
+                                oldUserInfo.PlaybackEnabled != newUserInfo.PlaybackEnabled ||
+                                oldUserInfo.StreamPermissions != newUserInfo.StreamPermissions)
+                                foreach (var streams in accountInfo.Streams)
+                                {
+                                    var segments = new Uri(streams.Uri).Segments;
+                                    Media.RemoveUserPermission(segments[1] + segments.Last(),
+                                        oldUserInfo.Username);
+                                    Media.AddUserPermission(streams, newUserInfo);
+                                }
                         }
 
                         accountInfo.Users.Remove(oldUserInfo);
@@ -900,11 +913,12 @@ namespace VxConnect.Framework
                         vxSystem.GraceLicenseActive = true;
                         vxSystem.GraceLicenseExpiration = tempSystem.GraceLicenseExpirationTime;
                     }
-                    else if (!ValidateUser(tempSystem))
-                    {
-                        tempSystem.Dispose();
-                        return null;
-                    }
+                }
+
+                if (!ValidateUser(tempSystem))
+                {
+                    tempSystem.Dispose();
+                    return null;
                 }
 
                 if(vxResult == Results.Value.OK)
@@ -920,6 +934,7 @@ namespace VxConnect.Framework
                 {
                     var delSys = Systems.FirstOrDefault(sys => sys.Id == editSystem.Id);
                     if (delSys != null) Systems.Remove(delSys);
+                    delSys?.Dispose();
                     vxSystem.Name = name;
                     vxSystems.Remove(editSystem);
                     if (Systems.All(sys => sys.Id != vxSystem.Id)) Systems.Add(tempSystem);
@@ -927,6 +942,8 @@ namespace VxConnect.Framework
                     Helpers.WriteServerConfig(serverConfig);
                     return vxSystem;
                 }
+
+                tempSystem.Dispose();
             }
             catch (Exception e)
             {
@@ -1189,7 +1206,7 @@ namespace VxConnect.Framework
                 if (!reInit) return newConfig;
                 Media.Stop();
                 Media.Start();
-                return oldConfig;
+                return newConfig;
             }
             catch (Exception e)
             {
@@ -1207,7 +1224,8 @@ namespace VxConnect.Framework
         public void SubscribeClient()
         {
             var client = OperationContext.Current.GetCallbackChannel<ICallback>();
-            if (!CallbackChannels.Contains(client)) CallbackChannels.Add(client);
+            lock (CallbackChannels)
+                if (!CallbackChannels.Contains(client)) CallbackChannels.Add(client);
         }
 
         public delegate void ConfigChangedHandler(string id);
@@ -1232,6 +1250,8 @@ namespace VxConnect.Framework
                 {
                     var off = level.Ordinal;
                     var fatal = LogLevel.Fatal.Ordinal;
+                    for (var i = LogLevel.Trace.Ordinal; i < off; i++)
+                        rule.DisableLoggingForLevel(LogLevel.FromOrdinal(i));
                     for (var i = off; i <= fatal; i++)
                         rule.EnableLoggingForLevel(LogLevel.FromOrdinal(i));
                 }
@@ -1279,9 +1299,11 @@ namespace VxConnect.Framework
                                     }
 
                                     system.Dispose();
-                                    break;
+                                    Instance.Systems.Remove(system);
+                                    continue;
                             }
 
+                            system.InternalEvent -= VxSystemOnInternalEvent;
                             system.InternalEvent += VxSystemOnInternalEvent;
                             if (result == Results.Value.GracePeriod)
                             {
@@ -1363,6 +1385,8 @@ namespace VxConnect.Framework
                         Instance.Systems.Add(tempSystem);
                     }
                 }
+
+                Helpers.WriteServerConfig(serverConfig);
             }
             catch (Exception e)
             {
@@ -1408,10 +1432,8 @@ namespace VxConnect.Framework
                                     EditStream(accountInfo.Id, stream, true);
                                 }
                     }
-                    else
-                    {
-                        tempSystem.Dispose();
-                    }
+
+                    tempSystem.Dispose();
                 }
 
                 Helpers.WriteServerConfig(serverConfig);
@@ -1445,7 +1467,11 @@ namespace VxConnect.Framework
 
             var system = Instance.Systems.FirstOrDefault(sys => sys.Id == sdkevent.SystemId);
             if (system != null)
+            {
                 Instance.Systems.Remove(system);
+                system.InternalEvent -= VxSystemOnInternalEvent;
+                system.Dispose();
+            }
         }
 
         public bool LoadPlugins()

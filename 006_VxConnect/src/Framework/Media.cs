@@ -198,6 +198,8 @@ namespace VxConnect.Framework
 				if (_server == null)
 					_server = new StreamServer();
 
+				// Notify is static: the handler of an earlier Start is dropped first, so it is added once.
+				StreamServer.Notify -= OnNotify;
 				StreamServer.Notify += OnNotify;
 				_server.CreateRTSPServer(ip, as_ip, port);
 
@@ -305,10 +307,14 @@ namespace VxConnect.Framework
 
         /// <summary>
         /// Leaves _server null; the static stream and user methods need Start to create a new one.
+        /// Pending reconnects are cancelled; Start adds the configured streams again.
         /// </summary>
         public void Stop()
         {
             Log.Info("Stopping RTSP Server");
+            foreach (var q in ReconnectQueue)
+                q.CancelTokenSource.Cancel();
+            ReconnectQueue.Clear();
             _server.Dispose();
             _server = null;
         }

@@ -112,7 +112,7 @@ namespace VxConnect.Framework
                  throw new WebFaultException<ErrorResponse>(new ErrorResponse { Code = "Unauthorized", Field = null, Message = "User is not authorized to use this resource.", Resource = null }, HttpStatusCode.Forbidden);
             }
 
-            if (!stream.Source.IsPtz || string.IsNullOrEmpty(stream.Source?.PtzUri))
+            if (stream.Source?.IsPtz != true || string.IsNullOrEmpty(stream.Source?.PtzUri))
             {
                 throw new WebFaultException<ErrorResponse>(new ErrorResponse { Code = "NotFound", Field = null, Message = "PTZ Controller not available for device.", Resource = null }, HttpStatusCode.NotFound);
             }
@@ -279,7 +279,7 @@ namespace VxConnect.Framework
                 var errorResponse = JsonConvert.DeserializeObject<ErrorResponse>(presetResponse.Content);
                 // The message is compared case-insensitively. Any other failure is rethrown with
                 // the camera's own status code and error body.
-                if (errorResponse.Message.ToLowerInvariant() != "failed to communicate with camera")
+                if (errorResponse?.Message?.ToLowerInvariant() != "failed to communicate with camera")
                 {
                     throw new WebFaultException<ErrorResponse>(errorResponse, presetResponse.StatusCode);
                 }
