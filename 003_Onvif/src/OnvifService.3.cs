@@ -131,7 +131,7 @@ namespace Onvif
 
             // Imaging is carried out through the pan-tilt-zoom controller of the profile's PTZ
             // configuration, so a source without one has no imaging at all.
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -168,7 +168,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzcfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzcfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzcfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -205,7 +205,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -246,7 +246,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -274,7 +274,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -299,7 +299,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");
@@ -317,7 +317,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoSource");
             }
 
-            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var ptzCfg = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (ptzCfg == null)
             {
                 throw new OnvifActionNotSupportedException(System.Reflection.MethodBase.GetCurrentMethod().Name, "NoImagingForSource");

@@ -28,7 +28,7 @@ namespace Onvif
 
             // The profile's PTZ configuration token must match a known media PTZ configuration.
             // Otherwise there is no controller to drive.
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -127,12 +127,11 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             var lvPresets = pTZConfiguration.ptzControl.GetPresets();
-            var conData = pTZConfiguration.ptzControl.GetPtzControllerData();
             // The array is sized to every controller preset, including those skipped below.
             response.Preset = new PTZPreset[lvPresets.Count];
             for (var index = 0; index < lvPresets.Count; index++)
@@ -145,14 +144,11 @@ namespace Onvif
                 // The token is the controller's numeric preset index as text. GotoPreset and
                 // RemovePreset parse it back with int.TryParse.
                 var p = new PTZPreset { Name = lvPresets[index].Name, token = lvPresets[index].Index.ToString() };
-                var minPan = conData.Limits.Pan.Min;
-                // Here a pan maximum of 0 falls back to 36000, whereas the move methods use 35999.
-                var maxPan = conData.Limits.Pan.Max == 0 ? 36000 : conData.Limits.Pan.Max;
-                // This is the reverse direction of AbsoluteMove: controller units in, -1..1 out.
-                var panResult = Map(minPan, maxPan, -1, 1, lvPresets[index].X);
-                var tiltResult = Map(conData.Limits.Tilt.Min, conData.Limits.Tilt.Max, -1, 1, lvPresets[index].Y);
-                // Zoom maps into 0..1.
-                var zoomResult = Map(conData.Limits.Zoom.Min, conData.Limits.Zoom.Max, 0, 1, lvPresets[index].Z);
+                // Digital presets hold pan -180..180, tilt 0..180 and zoom 0..100, as GotoPreset reads
+                // them; each is mapped into the client's -1..1 (zoom 0..1).
+                var panResult = Map(-180, 180, -1, 1, lvPresets[index].X);
+                var tiltResult = Map(0, 180, -1, 1, lvPresets[index].Y);
+                var zoomResult = Map(0, 100, 0, 1, lvPresets[index].Z);
                 p.PTZPosition = new PTZVector
                 {
                     PanTilt = new Vector2D { x = panResult, y = tiltResult },
@@ -177,7 +173,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -208,7 +204,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -234,7 +230,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -291,7 +287,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -358,7 +354,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -381,9 +377,9 @@ namespace Onvif
 
             if (translation?.PanTilt?.y != null && Math.Abs(translation.PanTilt.y) > 0)
             {
-                // Tilt maps the magnitude through the reversed range 1..0, then reapplies the sign
+                // Tilt maps the magnitude through 0..1 onto the tilt range, then reapplies the sign
                 // on the next line. A translation of 0.25 therefore keeps the sign of y.
-                var tmp = Map(1, 0, conData.Limits.Tilt.Min, conData.Limits.Tilt.Max, Math.Abs(translation.PanTilt.y));
+                var tmp = Map(0, 1, conData.Limits.Tilt.Min, conData.Limits.Tilt.Max, Math.Abs(translation.PanTilt.y));
                 tmp = Math.Abs(tmp) * Math.Sign(translation.PanTilt.y);
                 tilt_val = Convert.ToInt32(tmp);
             }
@@ -422,7 +418,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
@@ -455,7 +451,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 

@@ -34,7 +34,7 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var mediaPtzConfig = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration.token);
+            var mediaPtzConfig = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
             if (mediaPtzConfig == null)
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
             var presets = mediaPtzConfig.ptzControl.GetPresets();

@@ -393,7 +393,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {
@@ -436,7 +436,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {
@@ -476,7 +476,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {

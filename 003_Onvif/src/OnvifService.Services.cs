@@ -231,7 +231,17 @@ namespace Onvif
                 var receivedMessage = Encoding.ASCII.GetString(receivedBytes, 0, receivedBytes.Length);
 
                 var doc = new XmlDocument { XmlResolver = null };
-                doc.LoadXml(receivedMessage);
+                try
+                {
+                    doc.LoadXml(receivedMessage);
+                }
+                catch (XmlException ex)
+                {
+                    // a datagram that is no XML is no probe: wait for the next one
+                    Plugin.Log.Debug("Datagram from {0} ignored: {1}", senderEndpoint.Address, ex.Message);
+                    _deviceListener.BeginReceive(UdpReceiverCallback, null);
+                    return;
+                }
                 var scopes = doc.SelectSingleNode("//*[local-name()='Scopes']");
                 var scopeMatch = FixedScopes.Any(scope => scopes != null && scopes.InnerText.Contains(scope)) ||
                                  Plugin.Instance.ConfigurableScopes.Any(scope => scopes != null && scopes.InnerText.Contains(scope));

@@ -153,6 +153,8 @@ namespace Onvif
             {
                 // check the filter
                 if (!FilterNotification(subscriber, evt)) continue;
+                // a properties-only pull gives property events alone: the others stay for the next pull in order
+                if (propertiesOnly && string.IsNullOrEmpty(evt.Message.Message.PropertyOperation)) continue;
 
                 if (propertiesOnly && !string.IsNullOrEmpty(evt.Message.Message.PropertyOperation))
                 {

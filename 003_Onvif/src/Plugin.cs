@@ -68,6 +68,9 @@ namespace Onvif
         public void Init()
         {
             Instance = this;
+            // a restart runs Init again: the handlers are taken off first, so each is subscribed once
+            Core.ConfigChanged -= OnConfigChanged;
+            Core.StreamsModified -= OnStreamsModified;
             Core.ConfigChanged += OnConfigChanged;
             Core.StreamsModified += OnStreamsModified;
             if (Core.Instance.GetPlugin(Id) is OnvifPluginInfo pluginInfo)
@@ -244,9 +247,10 @@ namespace Onvif
                     _host.Open();
                     Log.Info("Service available at: {0}", DeviceAddress);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    Log.Error(ex);
+                    // the host failed to open: the handler below logs it and aborts the faulted host
+                    throw;
                 }
 
                 #endregion

@@ -28,7 +28,7 @@ namespace Onvif.Tests
         protected const int OnvifPort = 18080;
         protected const string Base = "http://127.0.0.1:18080/onvif/";
         protected const string AdminPassword = "admin-pass";
-        private const string PluginId = "AAE200B7-4A7D-4286-B147-7D83A0C40220";
+        protected const string PluginId = "AAE200B7-4A7D-4286-B147-7D83A0C40220";
         protected static readonly XNamespace Tt = "http://www.onvif.org/ver10/schema";
         protected static readonly XNamespace Soap = "http://www.w3.org/2003/05/soap-envelope";
         private readonly ServerConfig _saved = Helpers.ReadServerConfig();

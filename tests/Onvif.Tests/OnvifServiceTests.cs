@@ -3,6 +3,9 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
+using VxConnect.Config;
+using VxConnect.Framework;
 using Xunit;
 
 namespace Onvif.Tests
@@ -52,6 +55,14 @@ namespace Onvif.Tests
             Assert.NotEqual((int)moved["x"], (int)Camera()["x"]);
             Call("ptz_service", $"<tptz:GotoPreset><tptz:ProfileToken>dome</tptz:ProfileToken><tptz:PresetToken>{token}</tptz:PresetToken></tptz:GotoPreset>");
             Assert.Equal((int)moved["x"], (int)Camera()["x"]);
+            // the preset is listed at the position it was set at
+            var preset = Call("ptz_service", "<tptz:GetPresets><tptz:ProfileToken>dome</tptz:ProfileToken></tptz:GetPresets>").Descendants().Single(e => e.Name.LocalName == "Preset" && (string)e.Attribute("token") == token);
+            Assert.Equal(0.5, (double)preset.Descendants(Tt + "PanTilt").Single().Attribute("x"), 2);
+            Assert.Equal(0.5, (double)preset.Descendants(Tt + "PanTilt").Single().Attribute("y"), 2);
+            Assert.Equal(0.5, (double)preset.Descendants(Tt + "Zoom").Single().Attribute("x"), 2);
+            // a tenth of a tilt translation moves a tenth of the tilt range (0..9000)
+            Call("ptz_service", "<tptz:RelativeMove><tptz:ProfileToken>dome</tptz:ProfileToken><tptz:Translation><tt:PanTilt x=\"0\" y=\"0.1\"/></tptz:Translation></tptz:RelativeMove>");
+            Assert.Equal((int)moved["y"] + 900, (int)Camera()["y"]);
         }
 
         [Fact]
@@ -61,6 +72,8 @@ namespace Onvif.Tests
             var node = (string)nodes.Single().Attribute("token");
             Assert.Equal(node, (string)Call("ptz_service", $"<tptz:GetNode><tptz:NodeToken>{node}</tptz:NodeToken></tptz:GetNode>").Descendants().Single(e => e.Name.LocalName == "PTZNode").Attribute("token"));
             Assert.Single(Call("ptz_service", "<tptz:GetConfigurations/>").Descendants().Where(e => e.Name.LocalName == "PTZConfiguration"));
+            var status = Post(Base + "ptz_service", Envelope("<tptz:GetStatus><tptz:ProfileToken>lobby</tptz:ProfileToken></tptz:GetStatus>", "op", AdminPassword));
+            Assert.Equal("InvalidArgVal", Subcode(status.Item2));
         }
 
         [Fact]
@@ -82,12 +95,16 @@ namespace Onvif.Tests
         [Fact]
         public void Imaging_MovesTheFocus()
         {
-            var source = Call("media_service", "<trt:GetProfiles/>").Descendants().First(e => e.Name.LocalName == "Profiles" && (string)e.Attribute("token") == "dome")
+            var profiles = Call("media_service", "<trt:GetProfiles/>").Descendants().Where(e => e.Name.LocalName == "Profiles").ToList();
+            Func<string, string> source = profile => profiles.First(e => (string)e.Attribute("token") == profile)
                 .Elements().First(e => e.Name.LocalName == "VideoSourceConfiguration").Attribute("token").Value;
-            Call("imaging_service", $"<timg:Move><timg:VideoSourceToken>{source}</timg:VideoSourceToken><timg:Focus><tt:Continuous><tt:Speed>0.5</tt:Speed></tt:Continuous></timg:Focus></timg:Move>");
+            Call("imaging_service", $"<timg:Move><timg:VideoSourceToken>{source("dome")}</timg:VideoSourceToken><timg:Focus><tt:Continuous><tt:Speed>0.5</tt:Speed></tt:Continuous></timg:Focus></timg:Move>");
             Assert.Equal(1, (int)Camera()["vfocus"]);
-            Call("imaging_service", $"<timg:Stop><timg:VideoSourceToken>{source}</timg:VideoSourceToken></timg:Stop>");
+            Call("imaging_service", $"<timg:Stop><timg:VideoSourceToken>{source("dome")}</timg:VideoSourceToken></timg:Stop>");
             Assert.Equal(0, (int)Camera()["vfocus"]);
+            // the Lobby camera has no PTZ controller, so no imaging
+            var lobby = Post(Base + "imaging_service", Envelope($"<timg:GetOptions><timg:VideoSourceToken>{source("lobby")}</timg:VideoSourceToken></timg:GetOptions>", "op", AdminPassword));
+            Assert.Equal("ActionNotSupported", Subcode(lobby.Item2));
         }
 
         [Fact]
@@ -117,6 +134,8 @@ namespace Onvif.Tests
             using (var client = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
             {
                 client.Client.ReceiveTimeout = 5000;
+                // a datagram that is no probe first: the next probe is still answered
+                client.Send(Encoding.UTF8.GetBytes("hello"), 5, new IPEndPoint(IPAddress.Loopback, 3702));
                 client.Send(Encoding.UTF8.GetBytes(probe), Encoding.UTF8.GetByteCount(probe), new IPEndPoint(IPAddress.Loopback, 3702));
                 var from = new IPEndPoint(IPAddress.Any, 0);
                 var answer = Encoding.UTF8.GetString(client.Receive(ref from));
@@ -126,12 +145,43 @@ namespace Onvif.Tests
         }
 
         [Fact]
+        public void Plugin_RebootRestartsTheServiceAndOnceDisposedItStaysStopped()
+        {
+            Func<bool> answers = () =>
+            {
+                try
+                {
+                    return Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", "op", AdminPassword)).Item1 == 200;
+                }
+                catch (WebException)
+                {
+                    return false;
+                }
+            };
+            // the reboot closes the service after a second and opens it again
+            Call("device_service", "<tds:SystemReboot/>");
+            for (var tries = 0; tries < 500 && answers(); tries++)
+                Thread.Sleep(20);
+            for (var tries = 0; tries < 50 && !answers(); tries++)
+                Thread.Sleep(200);
+            Assert.True(answers());
+            // disposed (as the service stops), the plug-in does not start again on a change of its settings
+            foreach (var plugin in Core.Plugins)
+                plugin.Dispose();
+            Core.Instance.EditPlugin(Core.Instance.GetPlugin(PluginId));
+            Assert.False(answers());
+        }
+
+        [Fact]
         public void Auth_RefusesWrongPasswordsAndLowUserLevelsAndChallengesForHttpDigest()
         {
             var wrong = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", "op", "wrong"));
             Assert.Equal("NotAuthorized", Subcode(wrong.Item2));
             var viewer = Post(Base + "device_service", Envelope("<tds:GetUsers/>", "viewer", "viewer-pass"));
             Assert.Equal("NotAuthorized", Subcode(viewer.Item2));
+            Core.Instance.AddUser(Core.Instance.GetAccounts().Single().Id, new UserInfo { Username = "operator", Password = "operator-pass", Enabled = true, OnvifUserLevel = OnvifPluginInfo.UserLevels.Operator }, false);
+            var reboot = Post(Base + "device_service", Envelope("<tds:SystemReboot/>", "operator", "operator-pass"));
+            Assert.Equal("NotAuthorized", Subcode(reboot.Item2));
             var anonymous = Post(Base + "device_service", Envelope("<tds:GetDeviceInformation/>", null, null));
             Assert.Equal(401, anonymous.Item1);
             Assert.StartsWith("Digest ", anonymous.Item3["WWW-Authenticate"]);

@@ -45,19 +45,28 @@ namespace Onvif.Tests
             other.Initialize("127.0.0.2", "VxConnect");
             Assert.False(manager.ValidateRequestSecurity(DigestRequest(other.GenerateDigestHeader(), "secret"), "secret"));
 
-            var created = "2026-01-01T00:00:00Z";
-            var nonce = new byte[] { 1, 2, 3, 4 };
+            var token = UsernameToken(DateTime.UtcNow, "secret");
+            Assert.True(manager.ValidateRequestWSSecurity(null, token, "secret"));
+            Assert.False(manager.ValidateRequestWSSecurity(null, token, "wrong"));
+            // a token sent again, or one created an hour ago, is refused
+            Assert.False(manager.ValidateRequestWSSecurity(null, token, "secret"));
+            Assert.False(manager.ValidateRequestWSSecurity(null, UsernameToken(DateTime.UtcNow.AddHours(-1), "secret"), "secret"));
+            token.UsernameToken.Created = null;
+            Assert.False(manager.ValidateRequestWSSecurity(null, token, "secret"));
+        }
+
+        /// <summary>A WS-UsernameToken PasswordDigest with a fresh nonce, created at the time given.</summary>
+        private static OnvifSecurity UsernameToken(DateTime time, string password)
+        {
+            var created = time.ToString("yyyy-MM-ddTHH:mm:ssZ");
+            var nonce = Guid.NewGuid().ToByteArray();
             string digest;
             using (var sha1 = SHA1.Create())
-                digest = Convert.ToBase64String(sha1.ComputeHash(nonce.Concat(Encoding.ASCII.GetBytes(created + "secret")).ToArray()));
-            var token = new OnvifSecurity
+                digest = Convert.ToBase64String(sha1.ComputeHash(nonce.Concat(Encoding.ASCII.GetBytes(created + password)).ToArray()));
+            return new OnvifSecurity
             {
                 UsernameToken = new OnvifSecurity.Token { Username = "admin", Created = created, Nonce = new Nonce { Value = Convert.ToBase64String(nonce) }, PassWord = new OnvifSecurity.Password { Value = digest } }
             };
-            Assert.True(manager.ValidateRequestWSSecurity(null, token, "secret"));
-            Assert.False(manager.ValidateRequestWSSecurity(null, token, "wrong"));
-            token.UsernameToken.Created = null;
-            Assert.False(manager.ValidateRequestWSSecurity(null, token, "secret"));
         }
 
         private static NotificationMessageHolderType Notification(string topic)
@@ -80,6 +89,28 @@ namespace Onvif.Tests
                 Assert.False(OnvifSubscriptionManager.FilterNotification(filtered, Notification("tns1:PTZController/PTZPresets/Left")));
                 Assert.False(OnvifSubscriptionManager.FilterNotification(filtered, new NotificationMessageHolderType()));
                 Assert.True(OnvifSubscriptionManager.FilterNotification(unfiltered, Notification("tns1:PTZController/PTZPresets/Left")));
+            }
+            OnvifSubscriptionManager.Subscribers.Clear();
+        }
+
+        private static MessageType EventAt(DateTime time)
+        {
+            return new MessageType { Message = { UtcTime = time } };
+        }
+
+        [Fact]
+        public void PropertiesOnlyPull_GivesTheLatestPropertiesAndLeavesTheOtherEventsToPullInOrder()
+        {
+            var manager = new OnvifSubscriptionManager();
+            using (var subscriber = new OnvifSubscriber(null, TimeSpan.FromMinutes(1), null))
+            {
+                var start = subscriber.LastPullTimeUtc;
+                manager.AddEvent("tns1:PTZController/PTZPresets/Left", null, null, EventAt(start.AddSeconds(1)));
+                manager.AddEvent("tns1:Device/Trigger/Relay", null, null, EventAt(start.AddSeconds(2)), "Initialized");
+                manager.AddEvent("tns1:Device/Trigger/Relay", null, null, EventAt(start.AddSeconds(3)), "Changed");
+                manager.AddEvent(null, null, null, EventAt(start.AddSeconds(4)));
+                Assert.Equal(new[] { "Changed" }, manager.GetEvents(subscriber, -1, true).Select(e => e.Message.Message.PropertyOperation));
+                Assert.Equal(new[] { 1, 2, 3, 4 }, manager.GetEvents(subscriber).Select(e => (int)(e.Message.Message.UtcTime - start).TotalSeconds));
             }
             OnvifSubscriptionManager.Subscribers.Clear();
         }

@@ -72,7 +72,7 @@ namespace Onvif.Device {
         string UpgradeSystemFirmware(AttachmentData Firmware);
 
         [System.ServiceModel.OperationContractAttribute(ReplyAction="*")]
-        [Onvif.Behaviors.OnvifSecurityOperationBehavoir("SystemReboot", "http://www.onvif.org/ver10/device/wsdl", 1)]
+        [Onvif.Behaviors.OnvifSecurityOperationBehavoir("SystemReboot", "http://www.onvif.org/ver10/device/wsdl", 0)]
         [System.ServiceModel.XmlSerializerFormatAttribute()]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(DeviceEntity))]
         [return: System.ServiceModel.MessageParameterAttribute(Name="Message")]

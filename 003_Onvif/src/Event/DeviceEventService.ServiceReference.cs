@@ -25,7 +25,7 @@ namespace Onvif.Event {
         [System.ServiceModel.ServiceKnownType(typeof(Onvif.Device.ExtensibleDocumented))]
         Capabilities GetServiceCapabilities();
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver10/events/wsdl/EventPortType/CreatePullPointSubscription", ReplyAction="http://www.onvif.org/ver10/events/wsdl/EventPortType/CreatePullPointSubscriptionResp" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://www.onvif.org/ver10/events/wsdl/EventPortType/CreatePullPointSubscriptionRequest", ReplyAction="http://www.onvif.org/ver10/events/wsdl/EventPortType/CreatePullPointSubscriptionResp" +
             "onse")]
         [Onvif.Behaviors.OnvifSecurityOperationBehavoirAttribute("CreatePullPointSubscription", "http://www.onvif.org/ver10/events/wsdl", 3)]
         [System.ServiceModel.FaultContractAttribute(typeof(Onvif.Event.ResourceUnknownFaultType), Action="http://www.onvif.org/ver10/events/wsdl/EventPortType/CreatePullPointSubscriptionRequ" +

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.ServiceModel.Channels;
 using System.Text;
+using System.Xml;
 
 namespace Onvif.Security.DigestAuth
 {
@@ -11,6 +14,8 @@ namespace Onvif.Security.DigestAuth
 
         public const string DigestAuthenticationHeaderName = "WWW-Authenticate";
         private const string privateKey = "PRIVATE_KEY_PLACEHOLDER";
+        // seconds a WS-UsernameToken's Created time may lie from now (clock skew included)
+        private const int createdTimeOut = 300;
 
         string address;
         DigestHeader digestHeader;
@@ -119,12 +124,25 @@ namespace Onvif.Security.DigestAuth
                 var sHash = Convert.ToBase64String(hash);
                 if (securityHeader.UsernameToken.PassWord.Value.Equals(sHash))
                 {
-                    return true;
+                    // a token is taken once, and only within createdTimeOut of its Created time
+                    var created = XmlConvert.ToDateTime(securityHeader.UsernameToken.Created, XmlDateTimeSerializationMode.Utc);
+                    lock (usedNonces)
+                    {
+                        foreach (var used in usedNonces.Where(n => DateTime.UtcNow - n.Value > TimeSpan.FromSeconds(createdTimeOut)).ToList())
+                            usedNonces.Remove(used.Key);
+                        if (Math.Abs((DateTime.UtcNow - created).TotalSeconds) <= createdTimeOut && !usedNonces.ContainsKey(securityHeader.UsernameToken.Nonce.Value))
+                        {
+                            usedNonces[securityHeader.UsernameToken.Nonce.Value] = created;
+                            return true;
+                        }
+                    }
                 }
             }
             return false;
         }
 
         readonly SHA1 sha1 = SHA1.Create();
+        // nonces of the tokens taken, by Created time, shared by the endpoints' managers
+        static readonly Dictionary<string, DateTime> usedNonces = new Dictionary<string, DateTime>();
     }
 }
