@@ -215,8 +215,8 @@ namespace Onvif
                 var ntpAddress = system?.ClusterConfig?.TimeConfig?.TimeServerAddress;
                 if(!String.IsNullOrEmpty(ntpAddress))
                 {
-                    // Anything IPAddress.TryParse accepts, including IPv6 literals, is reported as
-                    // IPv4; everything else is treated as a DNS name.
+                    // Anything IPAddress.TryParse accepts is reported as an address (IPv4 or IPv6);
+                    // everything else is treated as a DNS name.
                     if(System.Net.IPAddress.TryParse(ntpAddress, out System.Net.IPAddress ip))
                     {
                         ntpIpAdresses.Add(ntpAddress);
@@ -235,7 +235,7 @@ namespace Onvif
             if(ntpCount > 0)
             {
                 // Layout is DNS names first, then IP addresses; e.g. 2 names and 1 address fill
-                // indexes 0-1 with DNS hosts and index 2 with the IPv4 host.
+                // indexes 0-1 with DNS hosts and index 2 with the IPv4 or IPv6 host.
                 retVal.NTPManual = new DeviceNamespace.NetworkHost[ntpCount];
                 for(int i = 0; i < ntpAddresses.Count; i++)
                 {
@@ -244,7 +244,10 @@ namespace Onvif
 
                 for (int i = 0; i < ntpIpAdresses.Count; i++)
                 {
-                    retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv4, IPv4Address = ntpIpAdresses[i] };
+                    if (System.Net.IPAddress.Parse(ntpIpAdresses[i]).AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv6, IPv6Address = ntpIpAdresses[i] };
+                    else
+                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv4, IPv4Address = ntpIpAdresses[i] };
                 }
             }
 

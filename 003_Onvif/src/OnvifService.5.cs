@@ -291,10 +291,9 @@ namespace Onvif
             if (pTZConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            // A token that is not an integer returns silently. No move happens and no error is
-            // raised.
+            // A token that is not an integer is an invalid argument, as in RemovePreset.
             if (!int.TryParse(presetToken, out var presetIndex))
-                return;
+                throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             var preset = pTZConfiguration.ptzControl.GetPresets().FirstOrDefault(item => item.Index == presetIndex);
             // Only digital presets can be driven, because their stored X/Y/Z are needed for the

@@ -528,7 +528,8 @@ namespace Onvif
 
         private static float Map(float a1, float a2, float b1, float b2, float s)
         {
-            return  b1 + (s - a1) * (b2 - b1) / (a2 - a1);
+            // an axis without a range (a1 == a2) is at the start of the target range
+            return a1 == a2 ? b1 : b1 + (s - a1) * (b2 - b1) / (a2 - a1);
         }
     }
 }

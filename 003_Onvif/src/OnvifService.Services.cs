@@ -405,7 +405,7 @@ namespace Onvif
                 }
             }
 
-            if (ts.Duration().Ticks < 1)
+            if (ts.Ticks < 1)
             {
                 throw new FaultException(
                     new FaultReason("Receiver"),
@@ -522,7 +522,7 @@ namespace Onvif
                 }
             }
 
-            if (ts.Duration().Ticks < 1)
+            if (ts.Ticks < 1)
             {
                 throw new FaultException(
                     new FaultReason("Receiver"),

@@ -509,8 +509,8 @@ namespace Onvif
             // The time is read from the host clock and cannot be set here, so it is always
             // reported as Manual.
             response.DateTimeType = SetDateTimeType.Manual;
-            // UtcNow is of UTC kind, so this always reports false.
-            response.DaylightSavings = time.IsDaylightSavingTime();
+            // UtcNow is of UTC kind, so the flag is read from the host's local time.
+            response.DaylightSavings = time.ToLocalTime().IsDaylightSavingTime();
 
             var timezone = System.TimeZone.CurrentTimeZone;
             response.TimeZone = new Onvif.Device.TimeZone();
