@@ -393,7 +393,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {
@@ -436,7 +436,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {
@@ -476,7 +476,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration.token);
+            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
             if (pt == null)
             {
@@ -528,7 +528,8 @@ namespace Onvif
 
         private static float Map(float a1, float a2, float b1, float b2, float s)
         {
-            return  b1 + (s - a1) * (b2 - b1) / (a2 - a1);
+            // an axis without a range (a1 == a2) is at the start of the target range
+            return a1 == a2 ? b1 : b1 + (s - a1) * (b2 - b1) / (a2 - a1);
         }
     }
 }
