@@ -163,8 +163,7 @@ namespace Onvif
             GetProfilesResponse result = new GetProfilesResponse();
 
             // The array is sized to the whole profile list, not just the caller's, and keeps each
-            // profile at its list index, so slots of other accounts' profiles stay null in the
-            // response.
+            // profile at its list index; the slots of other accounts' profiles are dropped below.
             result.Profiles = new Profile[_profileList.Count];
             for (int i = 0; i < _profileList.Count; i++)
             {
@@ -175,6 +174,7 @@ namespace Onvif
                     result.Profiles[i] = _profileList[i];
             }
 
+            result.Profiles = result.Profiles.Where(profile => profile != null).ToArray();
             return result;
         }
 

@@ -132,7 +132,8 @@ namespace Onvif
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             var lvPresets = pTZConfiguration.ptzControl.GetPresets();
-            // The array is sized to every controller preset, including those skipped below.
+            // The array is sized to every controller preset; the slots of those skipped below are
+            // dropped before it is returned.
             response.Preset = new PTZPreset[lvPresets.Count];
             for (var index = 0; index < lvPresets.Count; index++)
             {
@@ -158,6 +159,7 @@ namespace Onvif
                 response.Preset[index] = p;
             }
 
+            response.Preset = response.Preset.Where(preset => preset != null).ToArray();
             return response;
         }
 

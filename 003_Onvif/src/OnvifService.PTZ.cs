@@ -241,6 +241,7 @@ namespace Onvif
                 }
             }
 
+            response.PTZNode = response.PTZNode.Where(node => node != null).ToArray();
             return response;
         }
 
@@ -368,6 +369,7 @@ namespace Onvif
                 }
             }
 
+            response.PTZConfiguration = response.PTZConfiguration.Where(cfg => cfg != null).ToArray();
             return response;
         }
 
