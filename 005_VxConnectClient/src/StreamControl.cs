@@ -276,6 +276,8 @@ namespace VxConnect.Client
             // only visible highlight for the row being edited.
             gridView.CurrentRow.DefaultCellStyle.SelectionBackColor = Color.FromArgb(74, 74, 74);
 
+            // A source picked while another stream was edited is not applied to this one.
+            Global.SettingsCtrl.SourceModified = false;
             Global.SettingsCtrl.ToggleControls(true);
 
             Global.SettingsCtrl.lblStreamTitle.Text = "Stream Configuration for:";
@@ -368,6 +370,8 @@ namespace VxConnect.Client
             if (gridView.CurrentRow != null)
             {
                 gridView.CurrentRow.DefaultCellStyle.SelectionBackColor = Color.FromArgb(74, 74, 74);
+                // A list picked while another user was edited is not applied to this one.
+                Global.SettingsCtrl.SelectedPermissions = null;
                 Global.SettingsCtrl.ToggleControls(true);
 
                 Global.SettingsCtrl.lblUserTitle.Text = "User Configuration for:";

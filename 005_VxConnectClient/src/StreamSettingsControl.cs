@@ -143,6 +143,8 @@ namespace VxConnect.Client
 
         public void AddStream()
         {
+            // A source picked for an earlier add or edit is not applied to this one.
+            SourceModified = false;
             ToggleControls(true);
 
             lblStreamTitle.Text = "Add New Stream:";
@@ -159,6 +161,8 @@ namespace VxConnect.Client
 
         public void AddUser()
         {
+            // A list picked for an earlier add or edit is not applied to this one.
+            SelectedPermissions = null;
             ToggleControls(true);
 
             lblUserTitle.Text = "Add New user:";

@@ -284,6 +284,26 @@ namespace VxConnect.Client.Tests
             Click(settings, "ButtonStreamSave_Click");
             Assert.Equal("Lobby", Saved.Accounts.Single().Streams.Single().Source.Name);
 
+            // Nor one picked before another Add is started.
+            Click(Global.StreamCtrl, "btnAdd_Click");
+            settings.SourceModified = true;
+            settings.SelectedInfo = new DataSources.Info { Name = "Dome" };
+            Click(Global.StreamCtrl, "btnAdd_Click");
+            settings.tbxStreamName.Text = "yard";
+            Click(settings, "ButtonStreamSave_Click");
+            Assert.Equal("None", Saved.Accounts.Single().Streams.Single(s => s.Name == "yard").Source.Name);
+
+            // Nor one picked while editing hall, once the row of yard is clicked.
+            SelectRow(streams, 0);
+            Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(1, 0));
+            settings.SourceModified = true;
+            settings.SelectedInfo = new DataSources.Info { Name = "Dome" };
+            SelectRow(streams, 1);
+            Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(1, 1));
+            Click(settings, "ButtonStreamSave_Click");
+            Assert.Equal("None", Saved.Accounts.Single().Streams.Single(s => s.Name == "yard").Source.Name);
+            Answer(DialogResult.OK, () => Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(8, 1)));
+
             Call(Global.StreamCtrl, "dgvStreams_CellClick", streams, new DataGridViewCellEventArgs(0, 0));
             Assert.False(Saved.Accounts.Single().Streams.Single().Enabled);
 
@@ -358,6 +378,23 @@ namespace VxConnect.Client.Tests
             settings.tbxUserPassword.Text = "password2";
             Click(settings, "ButtonUserSave_Click");
             Assert.Empty(Saved.Accounts.Single().Users.Single().StreamPermissions);
+
+            // Nor a list picked before another Add is started, or while editing bob once the row
+            // of carol is clicked.
+            var picked = new List<StreamPermission> { new StreamPermission { StreamId = Client.GetStreams(account.Id).Single().Id } };
+            Click(Global.StreamCtrl, "btnAddUser_Click");
+            settings.SelectedPermissions = picked;
+            Click(Global.StreamCtrl, "btnAddUser_Click");
+            settings.tbxUserName.Text = "carol";
+            settings.tbxUserPassword.Text = "password3";
+            Click(settings, "ButtonUserSave_Click");
+            SelectRow(users, 0);
+            Call(Global.StreamCtrl, "dgvUsers_CellClick", users, new DataGridViewCellEventArgs(1, 0));
+            settings.SelectedPermissions = picked;
+            SelectRow(users, 1);
+            Call(Global.StreamCtrl, "dgvUsers_CellClick", users, new DataGridViewCellEventArgs(1, 1));
+            Click(settings, "ButtonUserSave_Click");
+            Assert.All(Saved.Accounts.Single().Users, u => Assert.Empty(u.StreamPermissions));
         }
 
         [Theory]
