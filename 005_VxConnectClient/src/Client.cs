@@ -76,7 +76,10 @@ namespace VxConnect.Client
                     = new EndpointAddress(new Uri(uri),
                         endpointIdentity);
 
-                // create our channel factory and channel for WCF communication
+                // create our channel factory and channel for WCF communication, releasing the
+                // previous factory and its channel (Mono's factory Abort leaves the channel open)
+                (Channel as ICommunicationObject)?.Abort();
+                ChannelFactory?.Abort();
                 ChannelFactory = new DuplexChannelFactory<ICore>(Context, binding, endpointAddress);
                 Channel = ChannelFactory.CreateChannel(Context);
 
@@ -126,8 +129,9 @@ namespace VxConnect.Client
                 HostPassword = password;
                 return validation;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.Error(ex);
                 return ValidationResponses.Unknown;
             }
         }
@@ -159,6 +163,8 @@ namespace VxConnect.Client
         public static void Channel_Faulted(object sender, EventArgs e)
         {
             Channel = null;
+            // Disconnect no longer sees the faulted channel, so it is aborted here.
+            ((ICommunicationObject)sender).Abort();
             Log.Error("Channel faulted");
             Global.MainForm.BeginInvoke(new MethodInvoker(HandleDisconnect));
         }
@@ -449,7 +455,7 @@ namespace VxConnect.Client
         public static void SubscribeClient()
         {
             try { Channel.SubscribeClient(); }
-            catch (Exception) { }
+            catch (Exception ex) { Log.Error(ex); }
         }
 
         #endregion Service: Session Functionality

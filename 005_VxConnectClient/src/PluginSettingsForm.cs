@@ -37,8 +37,7 @@ namespace VxConnect.Client
         {
             // Draws a 2px frame inset by 1px to stand in for the missing window border.
             var borderRectangle = new Rectangle(1, 1, Bounds.Width - 2, Bounds.Height - 2);
-            var borderPen = new Pen(Color.FromArgb(70, 70, 70), 2);
-            e.Graphics.DrawRectangle(borderPen, borderRectangle);
+            using (var borderPen = new Pen(Color.FromArgb(70, 70, 70), 2)) { e.Graphics.DrawRectangle(borderPen, borderRectangle); }
         }
 
         protected override CreateParams CreateParams
@@ -168,6 +167,7 @@ namespace VxConnect.Client
                 lblNetworkAdapters.Visible = false;
                 lblLogLevel.Visible = false;
                 cbxLogLevel.Visible = false;
+                PluginUserControl?.Dispose();
                 pnlPluginControl.Controls.Clear();
                 ResumeDrawing(this);
                 return;
@@ -188,6 +188,7 @@ namespace VxConnect.Client
             else
             {
                 lblPort.Text = "Port:";
+                PluginUserControl?.Dispose();
                 PluginUserControl = null;
                 pnlPluginControl.Controls.Clear();
             }
@@ -256,19 +257,19 @@ namespace VxConnect.Client
         {
             if (!(sender is GroupBox gb)) { return; }
             Size size = TextRenderer.MeasureText(gb.Text, gb.Font);
-            Rectangle borderRect = e.ClipRectangle;
+            Rectangle borderRect = gb.ClientRectangle;
             // Starts the frame half a caption height down so the line runs through the caption's
             // middle. With a 16px text height, the frame starts 8px lower.
             borderRect.Y = borderRect.Y + (size.Height / 2);
             borderRect.Height = borderRect.Height - (size.Height / 2);
             ControlPaint.DrawBorder(e.Graphics, borderRect, Color.FromArgb(170, 170, 170), ButtonBorderStyle.Solid);
-            Rectangle textRect = e.ClipRectangle;
+            Rectangle textRect = gb.ClientRectangle;
             textRect.X = textRect.X + 6;
             textRect.Width = size.Width;
             textRect.Height = size.Height;
             // Blanks the frame line behind the caption, 6px in from the left edge.
-            e.Graphics.FillRectangle(new SolidBrush(gb.BackColor), textRect);
-            e.Graphics.DrawString(gb.Text, gb.Font, new SolidBrush(gb.ForeColor), textRect);
+            using (var backBrush = new SolidBrush(gb.BackColor)) { e.Graphics.FillRectangle(backBrush, textRect); }
+            using (var textBrush = new SolidBrush(gb.ForeColor)) { e.Graphics.DrawString(gb.Text, gb.Font, textBrush, textRect); }
         }
 
         private void DataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)

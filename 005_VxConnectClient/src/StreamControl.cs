@@ -67,10 +67,14 @@ namespace VxConnect.Client
                 {
                     statusImage = UnlicensedImage;
                 }
+                else if (Global.StatusList[key] == StatusCodes.LicenseExpired)
+                {
+                    statusImage = ExpiredLicensedImage;
+                }
                 else
                 {
-                    // StatusCodes.Success means online. Any other code besides GraceSuccess shows as
-                    // offline.
+                    // StatusCodes.Success means online. Any other code besides GraceSuccess and
+                    // LicenseExpired shows as offline.
                     statusImage = Global.StatusList[key] == StatusCodes.Success ?
                         OnlineImage : OfflineImage;
                 }

@@ -135,8 +135,8 @@ namespace VxConnect.Client
         {
             base.OnPaint(pevent);
             Color drawColor = Color.FromArgb(75, 75, 75);
-            // A one-pixel border is drawn on all four sides of the repainted area.
-            ControlPaint.DrawBorder(pevent.Graphics, pevent.ClipRectangle, drawColor, 1, ButtonBorderStyle.Solid,
+            // A one-pixel border is drawn on all four sides of the control.
+            ControlPaint.DrawBorder(pevent.Graphics, ClientRectangle, drawColor, 1, ButtonBorderStyle.Solid,
                 drawColor, 1, ButtonBorderStyle.Solid, drawColor, 1, ButtonBorderStyle.Solid, drawColor, 1,
                 ButtonBorderStyle.Solid);
         }
@@ -434,8 +434,9 @@ namespace VxConnect.Client
 
                             // Status entries are keyed by the stream URI's path without its
                             // leading slash. An absolute path of /p/cam1 gives the key p/cam1. The
-                            // entry is dropped only when a new data source was picked.
-                            var oldStreamName = new Uri(info.Uri).AbsolutePath.Substring(1);
+                            // entry of the URI still shown in the row is dropped only when a new
+                            // data source was picked.
+                            var oldStreamName = new Uri((string)Global.StreamCtrl.dgvStreams.SelectedRows[0].Cells[1].Value).AbsolutePath.Substring(1);
                             if (Global.StatusList.ContainsKey(oldStreamName))
                                 Global.StatusList.Remove(oldStreamName);
                         }

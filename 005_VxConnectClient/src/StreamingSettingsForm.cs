@@ -35,8 +35,8 @@ namespace VxConnect.Client
             // The form has no border style, so a 2 px frame is drawn inset by one pixel to keep
             // the stroke inside the window.
             Rectangle bounds = new Rectangle(1, 1, this.Bounds.Width - 2, this.Bounds.Height - 2);
-            Pen pen = new Pen(Color.FromArgb(70, 70, 70), 2f);
-            e.Graphics.DrawRectangle(pen, bounds);
+            using (Pen pen = new Pen(Color.FromArgb(70, 70, 70), 2f))
+                e.Graphics.DrawRectangle(pen, bounds);
         }
         #endregion
 
@@ -267,7 +267,7 @@ namespace VxConnect.Client
                             {
                                 // Update IP address and port
                                 stream.Uri = stream.Uri.Replace(new Uri(stream.Uri).Host, ipAddress);
-                                stream.Uri = stream.Uri.Replace(new Uri(stream.Uri).Port.ToString(), serverConfig.StreamingPort.ToString());
+                                stream.Uri = stream.Uri.Replace(":" + new Uri(stream.Uri).Port.ToString(), ":" + serverConfig.StreamingPort.ToString());
                             }
                         }
                     }

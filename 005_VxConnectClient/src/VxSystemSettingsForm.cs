@@ -80,8 +80,8 @@ namespace VxConnect.Client
         protected override void OnPaint(PaintEventArgs e)
         {
             Rectangle rect = new Rectangle(1, 1, Bounds.Width - 2, Bounds.Height - 2);
-            Pen framePen = new Pen(Color.FromArgb(70, 70, 70), 2);
-            e.Graphics.DrawRectangle(framePen, rect);
+            using (Pen framePen = new Pen(Color.FromArgb(70, 70, 70), 2))
+                e.Graphics.DrawRectangle(framePen, rect);
         }
 
         protected override CreateParams CreateParams
