@@ -40,7 +40,7 @@ namespace VxConnect.Client.Tests
             Core.Instance.Media.Start();
 
             _host = new ServiceHost(Core.Instance, new Uri(Uri));
-            var endpoint = _host.AddServiceEndpoint(typeof(ICore), new NetTcpBinding(SecurityMode.None), string.Empty);
+            var endpoint = _host.AddServiceEndpoint(typeof(ICore), new NetTcpBinding(SecurityMode.Transport), string.Empty);
             endpoint.Address = new EndpointAddress(new Uri(Uri), EndpointIdentity.CreateDnsIdentity("VxConnect"));
             _host.Open();
         }
