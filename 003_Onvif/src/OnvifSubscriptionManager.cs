@@ -153,8 +153,6 @@ namespace Onvif
             {
                 // check the filter
                 if (!FilterNotification(subscriber, evt)) continue;
-                // a properties-only pull gives property events alone: the others stay for the next pull in order
-                if (propertiesOnly && string.IsNullOrEmpty(evt.Message.Message.PropertyOperation)) continue;
 
                 if (propertiesOnly && !string.IsNullOrEmpty(evt.Message.Message.PropertyOperation))
                 {
@@ -167,7 +165,8 @@ namespace Onvif
                     // otherwise, add the event to the list
                     events.Add(evt);
                 }
-                else
+                // a properties-only pull gives property events alone: the others stay for the next pull in order
+                else if (!propertiesOnly)
                 {
                     // only return the events not pulled yet
                     if (subscriber.UseReverseOrder)
