@@ -1,5 +1,5 @@
 // Stand-in for the SDK's snapshot filter: not the real SDK. Only the criteria that Module1
-// (001_part) reads.
+// (CPPCli/src) reads.
 using System;
 
 namespace CPPCli

@@ -1,5 +1,5 @@
 // Declarations of native entry points, not implementations: the native routines that prepare and
-// clear the SDK's records, which Module1 (001_part) calls but does not hold. They are unmanaged
+// clear the SDK's records, which Module1 (CPPCli/src) calls but does not hold. They are unmanaged
 // code (declared as Module1 declares its other native routines); nothing managed runs here.
 using System.Runtime.CompilerServices;
 using System.Security;

@@ -1,5 +1,5 @@
 // Declarations of native types, not implementations: the native video SDK's records and
-// interfaces (namespace VxSdk) that Module1 (001_part) points to. Unmanaged structs whose layout
+// interfaces (namespace VxSdk) that Module1 (CPPCli/src) points to. Unmanaged structs whose layout
 // is native (Module1 reaches their fields by byte offset); VxResult.Value and VxLogLevel.Value are
 // the SDK's result and log-level codes.
 namespace VxSdk

@@ -1,5 +1,5 @@
 // Declarations of native types, not implementations: the fixed-size character buffers of the
-// native video SDK (namespace a) that Module1 (001_part) points to. Each is an unmanaged struct of
+// native video SDK (namespace a) that Module1 (CPPCli/src) points to. Each is an unmanaged struct of
 // the size that Module1's copy helpers give it; the data lives in native memory.
 using System.Runtime.InteropServices;
 

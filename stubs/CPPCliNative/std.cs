@@ -1,5 +1,5 @@
 // Declarations of native types, not implementations: the C++ standard library's types
-// (namespace std) that Module1 (001_part) points to. Unmanaged structs; their layout is native.
+// (namespace std) that Module1 (CPPCli/src) points to. Unmanaged structs; their layout is native.
 namespace std
 {
     internal struct dn { }
