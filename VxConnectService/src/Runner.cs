@@ -113,7 +113,7 @@ namespace VxConnect.Service
                                           HostNameComparisonMode = HostNameComparisonMode.StrongWildcard,
                                           ListenBacklog = 10,
                                           MaxBufferPoolSize = int.MaxValue,
-                                          MaxBufferSize = 2147483647,
+                                          MaxBufferSize = int.MaxValue,
                                           MaxConnections = 10,
                                           MaxReceivedMessageSize = int.MaxValue
                                       };
