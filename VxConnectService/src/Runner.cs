@@ -123,11 +123,9 @@ namespace VxConnect.Service
                         binding,
                         string.Empty);
 
-                    var addr = new EndpointAddress(
+                    endpoint.Address = new EndpointAddress(
                         baseAddress,
                         EndpointIdentity.CreateDnsIdentity("VxConnect"));
-
-                    endpoint.Address = addr;
 
                     var smb = new ServiceMetadataBehavior { HttpGetEnabled = false, HttpsGetEnabled = false };
                     smb.MetadataExporter.ExportEndpoint(
