@@ -113,7 +113,7 @@ namespace VxConnect.Service
                                           HostNameComparisonMode = HostNameComparisonMode.StrongWildcard,
                                           ListenBacklog = 10,
                                           MaxBufferPoolSize = int.MaxValue,
-                                          MaxBufferSize = 2147483647,
+                                          MaxBufferSize = int.MaxValue,
                                           MaxConnections = 10,
                                           MaxReceivedMessageSize = int.MaxValue
                                       };
@@ -123,11 +123,9 @@ namespace VxConnect.Service
                         binding,
                         string.Empty);
 
-                    var addr = new EndpointAddress(
+                    endpoint.Address = new EndpointAddress(
                         baseAddress,
                         EndpointIdentity.CreateDnsIdentity("VxConnect"));
-
-                    endpoint.Address = addr;
 
                     var smb = new ServiceMetadataBehavior { HttpGetEnabled = false, HttpsGetEnabled = false };
                     smb.MetadataExporter.ExportEndpoint(
