@@ -37,22 +37,22 @@ namespace Rest.Ptz
                 var url = new Uri(WebOperationContext.Current.IncomingRequest.UriTemplateMatch.RequestUri.OriginalString);
                 Path = url.Segments[1] + url.Segments[2].Replace("/", "");
 
-                var http = WebOperationContext.Current.IncomingRequest.Headers[HttpRequestHeader.Authorization];
+                var authorization = WebOperationContext.Current.IncomingRequest.Headers[HttpRequestHeader.Authorization];
 
-                if (http == null)
+                if (authorization == null)
                 {
                     Log.Error("Authorization Header was null");
                     return;
                 }
 
-                if (!http.StartsWith("Basic "))
+                if (!authorization.StartsWith("Basic "))
                 {
                     Log.Error("Authorization Header did not start with Basic");
                     return;
                 }
 
-                var base64 = Convert.FromBase64String(http.Substring("Basic ".Length));
-                var userPass = Encoding.UTF8.GetString(base64).Split(new[] { ':' }, 2);
+                var credentials = Convert.FromBase64String(authorization.Substring("Basic ".Length));
+                var userPass = Encoding.UTF8.GetString(credentials).Split(new[] { ':' }, 2);
 
                 User = userPass[0];
                 Pass = userPass[1];
