@@ -912,7 +912,7 @@ namespace Ntcip
                     if (value.TypeCode != SnmpType.OctetString)
                         throw new ArgumentException("Invalid data type.", "value");
 
-                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionPan) ? 3 : 2;
+                    int byteOrder = (Variable.Id == OidConstants.NtcipOidPositionPan) ? 3 : 2;
                     var val = value.ToBytes().Skip(2).ToArray();
                     RequireLength(val, 1);
                     var opcode = val[0];
@@ -928,7 +928,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Delta Pan");
                             RequireLength(val, 4);
                             int deltaVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int deltaAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int deltaAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             deltaAngle = ((val[1] & 0x80) == 0) ? deltaAngle : deltaAngle * -1;
 
                             _controller.RelativeMove(deltaAngle, null, null, deltaVelocity, null, 127);
@@ -938,7 +938,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Absolute Pan");
                             RequireLength(val, 4);
                             int absoluteVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int absoluteAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int absoluteAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
 
                             _controller.AbsoluteMove(absoluteAngle, null, null, absoluteVelocity, null, 127);
                             break;
@@ -986,7 +986,7 @@ namespace Ntcip
 
                     if (value.TypeCode != SnmpType.OctetString)
                         throw new ArgumentException("Invalid data type.", "value");
-                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionTilt) ? 3 : 2;
+                    int byteOrder = (Variable.Id == OidConstants.NtcipOidPositionTilt) ? 3 : 2;
                     var val = value.ToBytes().Skip(2).ToArray();
                     RequireLength(val, 1);
                     var opcode = val[0];
@@ -1002,7 +1002,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Delta Tilt");
                             RequireLength(val, 4);
                             int deltaVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int deltaAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int deltaAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             deltaAngle = ((val[1] & 0x80) == 0) ? deltaAngle : deltaAngle * -1;
                             _controller.RelativeMove(null, deltaAngle, null, null, deltaVelocity, 127);
                             break;
@@ -1011,7 +1011,7 @@ namespace Ntcip
                             Plugin.Log.Trace("Absolute Tilt");
                             RequireLength(val, 4);
                             int absoluteVelocity = ((val[1] & 0x80) == 0) ? val[1] : ((0x100 - val[1]) * -1);
-                            int absoluteAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int absoluteAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             if (absoluteAngle > 300 && absoluteAngle != 0)
                                 absoluteAngle = absoluteAngle - 36000;
                             _controller.AbsoluteMove(null, _controller.ConvertTiltRange(absoluteAngle), null, null, absoluteVelocity, 127);
@@ -1057,7 +1057,7 @@ namespace Ntcip
                     if (value.TypeCode != SnmpType.OctetString)
                         throw new ArgumentException("Invalid data type.", "value");
 
-                    int increaseby = (Variable.Id == OidConstants.NtcipOidPositionZoomLens) ? 3 : 2;
+                    int byteOrder = (Variable.Id == OidConstants.NtcipOidPositionZoomLens) ? 3 : 2;
                     var val = value.ToBytes().Skip(2).ToArray();
                     RequireLength(val, 1);
                     var opcode = val[0];
@@ -1072,7 +1072,7 @@ namespace Ntcip
                         case 0x01: //Delta Zoom
                             Plugin.Log.Trace("Delta Zoom");
                             RequireLength(val, 4);
-                            int deltaAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int deltaAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             deltaAngle = ((val[1] & 0x80) == 0) ? deltaAngle : deltaAngle * -1;
                             _controller.RelativeMove(null, null, deltaAngle, null, null, 127);
                             break;
@@ -1080,7 +1080,7 @@ namespace Ntcip
                         case 0x02: //Absolute Zoom
                             Plugin.Log.Trace("Absolute Zoom");
                             RequireLength(val, 4);
-                            int absoluteAngle = (increaseby == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
+                            int absoluteAngle = (byteOrder == 3) ? ((val[2] << 8) | val[3]) : (val[2] | (val[3] << 8));
                             _controller.AbsoluteMove(null, null, absoluteAngle, null, null, 127);
                             break;
 
