@@ -1316,11 +1316,11 @@ namespace Ntcip
             {
                 get
                 {
-                    BitArray unknown = new BitArray(8)
+                    BitArray alarmBits = new BitArray(8)
                     {
                         [5] = !_stream.Source.HasLive
                     };
-                    unknown.CopyTo(_alarmstatus, 0);
+                    alarmBits.CopyTo(_alarmstatus, 0);
                     return new OctetString(_alarmstatus);
                 }
                 set { throw new AccessFailureException(); }
