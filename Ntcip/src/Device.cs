@@ -896,7 +896,7 @@ namespace Ntcip
                     var controllerData = _controller.GetPtzControllerData();
                     _positionpan[0] = Convert.ToByte((controllerData.VelocityX == 0) ? 0 : 3);
                     var range = controllerData.Limits.PanVelocity.Max - controllerData.Limits.PanVelocity.Min;
-                    var panSpeed = (((controllerData.VelocityX - controllerData.Limits.PanVelocity.Min) * 254) / range) + -127;
+                    var panSpeed = (((controllerData.VelocityX - controllerData.Limits.PanVelocity.Min) * 254) / range) - 127;
 
                     _positionpan[1] = (byte)panSpeed;
                     _positionpan[2] = (byte)(controllerData.PositionX % 256);
@@ -971,7 +971,7 @@ namespace Ntcip
                     var controllerData = _controller.GetPtzControllerData();
                     _positiontilt[0] = Convert.ToByte((controllerData.VelocityY == 0) ? 0 : 3);
                     var range = controllerData.Limits.TiltVelocity.Max - controllerData.Limits.TiltVelocity.Min;
-                    var tiltSpeed = (((controllerData.VelocityY - controllerData.Limits.TiltVelocity.Min) * 254) / range) + -127;
+                    var tiltSpeed = (((controllerData.VelocityY - controllerData.Limits.TiltVelocity.Min) * 254) / range) - 127;
 
                     _positiontilt[1] = (byte)(tiltSpeed);
                     _positiontilt[2] = (byte)(controllerData.PositionY % 256);
