@@ -64,7 +64,7 @@ namespace Ntcip
         public static Lextm.SharpSnmpLib.ObjectIdentifier KapschOidModuleType = new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.4.1.1206.4.2.6.1.3.1.6");
         /// <summary>
         /// The range entries under ...7.1 run from arc 1 to arc 12, and their order matches the
-        /// NTCIP counterparts at 78 to 89 one for one. If an arc is added or moved here, the
+        /// NTCIP counterparts below one for one. If an arc is added or moved here, the
         /// matching NTCIP line has to change as well.
         /// </summary>
         public static Lextm.SharpSnmpLib.ObjectIdentifier KapschOidRangeMaximumPreset = new Lextm.SharpSnmpLib.ObjectIdentifier("1.3.6.1.4.1.1206.4.2.7.1.1");
