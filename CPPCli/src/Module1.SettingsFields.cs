@@ -947,7 +947,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static std.JpegCompress_t* AssignJpegPicture(std.JpegCompress_t* s, std.JpegCompress_t* A_0)
+	internal unsafe static std.JpegCompress_t* AssignJpegPicture(std.JpegCompress_t* s, std.JpegCompress_t* @ref)
 	{
 		return s;
 	}
@@ -1120,15 +1120,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Runs the reset on the record first and only then, when bit 0 of A_0 is set, releases its
+	/// Runs the reset on the record first and only then, when bit 0 of flags is set, releases its
 	/// storage with the size 1220; with the bit clear the record is only reset and stays owned by
 	/// the caller.
 	/// </summary>
-	internal unsafe static void* DeleteLoginInfo(VxSdk.VxLoginInfo* s, uint A_0)
+	internal unsafe static void* DeleteLoginInfo(VxSdk.VxLoginInfo* s, uint flags)
 	{
 		awj(s);
-		// Only the lowest bit of A_0 is tested, so any other bits set in it have no effect here.
-		if ((A_0 & 1U) != 0) {
+		// Only the lowest bit of flags is tested, so any other bits set in it have no effect here.
+		if ((flags & 1U) != 0) {
 			delete(s, 1220U);
 		}
 		// The same pointer that came in is returned whether or not the storage was released.
