@@ -12,7 +12,7 @@ internal unsafe partial class Module1
     {
         // A null source leaves the buffer exactly as it was, with no terminator written, so the
         // caller has to have set it up beforehand.
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             // The count is one less than the size, so an overlong source is cut rather than
             // rejected: a 70-character source keeps its first 63. The next write puts a zero in
@@ -28,7 +28,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -40,7 +40,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -53,7 +53,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -65,7 +65,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -78,7 +78,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -90,7 +90,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -102,7 +102,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -116,7 +116,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText2(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -125,7 +125,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -134,7 +134,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -143,7 +143,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -152,7 +152,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -161,7 +161,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -170,7 +170,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -179,7 +179,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -235,7 +235,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText3(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -244,7 +244,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -253,7 +253,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -271,7 +271,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -280,7 +280,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -289,7 +289,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -298,7 +298,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -383,7 +383,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText4(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -392,7 +392,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -401,7 +401,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -410,7 +410,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -419,7 +419,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -428,7 +428,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -437,7 +437,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -446,7 +446,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -500,7 +500,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText5(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -509,7 +509,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -518,7 +518,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -527,7 +527,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -536,7 +536,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -545,7 +545,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -554,7 +554,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -563,7 +563,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -575,7 +575,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText6(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -584,7 +584,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -593,7 +593,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -602,7 +602,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -611,7 +611,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -629,7 +629,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -638,7 +638,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -650,7 +650,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText7(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -659,7 +659,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -668,7 +668,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -677,7 +677,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -686,7 +686,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -695,7 +695,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -704,7 +704,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -713,7 +713,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -725,7 +725,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText8(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -734,7 +734,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -743,7 +743,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -752,7 +752,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -761,7 +761,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -770,7 +770,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -779,7 +779,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -788,7 +788,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -880,7 +880,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText9(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -889,7 +889,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -898,7 +898,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -907,7 +907,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -916,7 +916,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -925,7 +925,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -934,7 +934,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -943,7 +943,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1035,7 +1035,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText10(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1044,7 +1044,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1053,7 +1053,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1062,7 +1062,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1071,7 +1071,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1080,7 +1080,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1089,7 +1089,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1098,7 +1098,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1110,7 +1110,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText11(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1119,7 +1119,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1128,7 +1128,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1137,7 +1137,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1146,7 +1146,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1155,7 +1155,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1164,7 +1164,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1173,7 +1173,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1185,7 +1185,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText12(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1194,7 +1194,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1203,7 +1203,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1212,7 +1212,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1221,7 +1221,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1230,7 +1230,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1239,7 +1239,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1248,7 +1248,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1260,7 +1260,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText13(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1269,7 +1269,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1278,7 +1278,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1287,7 +1287,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1296,7 +1296,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1305,7 +1305,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1314,7 +1314,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1323,7 +1323,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1335,7 +1335,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText14(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1344,7 +1344,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText14(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
