@@ -1,5 +1,4 @@
 using System;
-using VxSdk;
 
 internal partial class Module1
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Security;
 
 internal unsafe partial class Module1
 {
