@@ -1,5 +1,4 @@
 using System;
-using System.Security;
 
 internal unsafe partial class Module1
 {
@@ -12,7 +11,7 @@ internal unsafe partial class Module1
     {
         // A null source leaves the buffer exactly as it was, with no terminator written, so the
         // caller has to have set it up beforehand.
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             // The count is one less than the size, so an overlong source is cut rather than
             // rejected: a 70-character source keeps its first 63. The next write puts a zero in
@@ -28,7 +27,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -40,7 +39,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -53,7 +52,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -65,7 +64,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -78,7 +77,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -90,7 +89,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -102,7 +101,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText1(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -116,7 +115,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText2(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -125,7 +124,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -134,7 +133,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -143,7 +142,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -152,7 +151,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -161,7 +160,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -170,7 +169,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -179,7 +178,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText2(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -235,7 +234,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText3(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -244,7 +243,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -253,7 +252,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -262,7 +261,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -271,7 +270,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -280,7 +279,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -289,7 +288,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -298,7 +297,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText3(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -383,7 +382,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText4(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -392,7 +391,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -401,7 +400,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -410,7 +409,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -419,7 +418,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -428,7 +427,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -437,7 +436,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -446,7 +445,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText4(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -500,7 +499,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText5(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -509,7 +508,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -518,7 +517,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -527,7 +526,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -536,7 +535,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -545,7 +544,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -554,7 +553,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -563,7 +562,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText5(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -575,7 +574,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText6(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -584,7 +583,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -593,7 +592,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -602,7 +601,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -611,7 +610,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -620,7 +619,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -629,7 +628,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -638,7 +637,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText6(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -650,7 +649,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText7(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -659,7 +658,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -668,7 +667,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -677,7 +676,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -686,7 +685,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -695,7 +694,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -704,7 +703,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -713,7 +712,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText7(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -725,7 +724,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText8(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -734,7 +733,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -743,7 +742,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -752,7 +751,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -761,7 +760,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -770,7 +769,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -779,7 +778,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -788,7 +787,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText8(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -880,7 +879,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText9(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -889,7 +888,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -898,7 +897,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -907,7 +906,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -916,7 +915,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -925,7 +924,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -934,7 +933,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -943,7 +942,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText9(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1035,7 +1034,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText10(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1044,7 +1043,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1053,7 +1052,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1062,7 +1061,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1071,7 +1070,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1080,7 +1079,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1089,7 +1088,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1098,7 +1097,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText10(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1110,7 +1109,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText11(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1119,7 +1118,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1128,7 +1127,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1137,7 +1136,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1146,7 +1145,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1155,7 +1154,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1164,7 +1163,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1173,7 +1172,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText11(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1185,7 +1184,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText12(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1194,7 +1193,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1203,7 +1202,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1212,7 +1211,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1221,7 +1220,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1230,7 +1229,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1239,7 +1238,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1248,7 +1247,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText12(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1260,7 +1259,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText13(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1269,7 +1268,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
@@ -1278,7 +1277,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ej* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 512U, src, 511U);
             *(sbyte*)((IntPtr)dst + 511) = 0;
@@ -1287,7 +1286,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.ek* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 255U, src, 254U);
             *(sbyte*)((IntPtr)dst + 254) = 0;
@@ -1296,7 +1295,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.el* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 128U, src, 127U);
             *(sbyte*)((IntPtr)dst + 127) = 0;
@@ -1305,7 +1304,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.em* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 9U, src, 8U);
             *(sbyte*)((IntPtr)dst + 8) = 0;
@@ -1314,7 +1313,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.en* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 256U, src, 255U);
             *(sbyte*)((IntPtr)dst + 255) = 0;
@@ -1323,7 +1322,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText13(a.eo* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 1024U, src, 1023U);
             *(sbyte*)((IntPtr)dst + 1023) = 0;
@@ -1335,7 +1334,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void CopyText14(a.eh* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 64U, src, 63U);
             *(sbyte*)((IntPtr)dst + 63) = 0;
@@ -1344,7 +1343,7 @@ internal unsafe partial class Module1
 
     internal static void CopyText14(a.ei* dst, sbyte* src)
     {
-        if ((IntPtr)src != (IntPtr)0L)
+        if (src != null)
         {
             strncpy_s((sbyte*)dst, 2048U, src, 2047U);
             *(sbyte*)((IntPtr)dst + 2047) = 0;
