@@ -147,8 +147,8 @@ namespace VxConnect.Framework
             _server.RemoveStreamPermission(endpoint, username);
             // The prefix is the text before the first '/': "acct/cam1" with "bob" removes
             // "acct\bob".
-            var test = endpoint.Split('/');
-            _server.RemoveStreamPermission(endpoint, test[0] + "\\" + username);
+            var segments = endpoint.Split('/');
+            _server.RemoveStreamPermission(endpoint, segments[0] + "\\" + username);
         }
 
         public void Start()
@@ -185,10 +185,10 @@ namespace VxConnect.Framework
                     config.StreamingMacAddress = "localhost";
 				}
 
-				string as_ip = null;
+				string incomingIp = null;
 				if (!string.IsNullOrEmpty(config.IncomingStreamMacAddress) && config.IncomingStreamMacAddress != "localhost")
 				{
-					as_ip = Helpers.GetIpAddress(config.IncomingStreamMacAddress).ToString();
+					incomingIp = Helpers.GetIpAddress(config.IncomingStreamMacAddress).ToString();
 				}
 				else
 				{
@@ -201,7 +201,7 @@ namespace VxConnect.Framework
 				// Notify is static: the handler of an earlier Start is dropped first, so it is added once.
 				StreamServer.Notify -= OnNotify;
 				StreamServer.Notify += OnNotify;
-				_server.CreateRTSPServer(ip, as_ip, port);
+				_server.CreateRTSPServer(ip, incomingIp, port);
 
 				// Create Users and Streams
 				foreach (AccountInfo account in config.Accounts)
