@@ -205,9 +205,9 @@ namespace VxConnect.Framework
             var response = Client.Execute<PtzControllerData>(CreateRequest(Method.GET));
             ValidateResponse(response);
 
-            int TiltRange = response.Data.Limits.Tilt.Max - response.Data.Limits.Tilt.Min;
+            int tiltRange = response.Data.Limits.Tilt.Max - response.Data.Limits.Tilt.Min;
 
-            return ((tiltPosition - -9300) * TiltRange) / 9600 + response.Data.Limits.Tilt.Min;
+            return ((tiltPosition - -9300) * tiltRange) / 9600 + response.Data.Limits.Tilt.Min;
 
         }
 
@@ -233,9 +233,9 @@ namespace VxConnect.Framework
 
             attrs.Add("_type", "NewDigitalPtzPreset");
             attrs.Add("name", name);
-            attrs.Add("x", Convert.ToSingle(heading));
-            attrs.Add("y", Convert.ToSingle(tilt));
-            attrs.Add("z", Convert.ToSingle(zoom));
+            attrs.Add("x", heading);
+            attrs.Add("y", tilt);
+            attrs.Add("z", zoom);
             if (description != null)
             {
                 attrs.Add("description", description);
@@ -587,31 +587,31 @@ namespace VxConnect.Framework
 
             if (deltaY != null)
             {
-                var deltaYx = response.Data.PositionY + deltaY;
+                var tilt = response.Data.PositionY + deltaY;
                 // For example, PositionY 9000 with deltaY 1000 and Tilt.Max 9500 sends 9500.
-                if (deltaYx > response.Data.Limits.Tilt.Max)
+                if (tilt > response.Data.Limits.Tilt.Max)
                 {
-                    deltaYx = response.Data.Limits.Tilt.Max;
+                    tilt = response.Data.Limits.Tilt.Max;
                 }
-                if (deltaYx < response.Data.Limits.Tilt.Min)
+                if (tilt < response.Data.Limits.Tilt.Min)
                 {
-                    deltaYx = response.Data.Limits.Tilt.Min;
+                    tilt = response.Data.Limits.Tilt.Min;
                 }
-                attrs.Add("y", deltaYx);
+                attrs.Add("y", tilt);
             }
 
             if (deltaZ != null)
             {
-                var deltaYx = response.Data.PositionZ + deltaZ;
-                if (deltaYx > response.Data.Limits.Zoom.Max)
+                var zoom = response.Data.PositionZ + deltaZ;
+                if (zoom > response.Data.Limits.Zoom.Max)
                 {
-                    deltaYx = response.Data.Limits.Zoom.Max;
+                    zoom = response.Data.Limits.Zoom.Max;
                 }
-                if (deltaYx < response.Data.Limits.Zoom.Min)
+                if (zoom < response.Data.Limits.Zoom.Min)
                 {
-                    deltaYx = response.Data.Limits.Zoom.Min;
+                    zoom = response.Data.Limits.Zoom.Min;
                 }
-                attrs.Add("z", deltaYx);
+                attrs.Add("z", zoom);
             }
 
             // Speeds follow the same rule as AbsoluteMove: they are omitted when null or zero and
@@ -747,7 +747,7 @@ namespace VxConnect.Framework
             // Non-digital presets are triggered by POSTing an empty body to their own link.
             // Digital presets go through the collection-level TriggerPreset link, with their index
             // wrapped as Resource.Integer.
-            var body = null as string;
+            string body = null;
             var link = preset.Links.Trigger;
             if (preset.IsDigital)
             {
@@ -773,7 +773,7 @@ namespace VxConnect.Framework
 
             // Same dispatch as the index overload: digital presets use the collection link with an
             // integer body, others use their own link.
-            var body = null as string;
+            string body = null;
             var link = preset.Links.Trigger;
             if (preset.IsDigital)
             {
