@@ -87,7 +87,7 @@ namespace VxConnect.Framework
 		{
 			foreach (var iface in NetworkInterface.GetAllNetworkInterfaces())
 			{
-				if(iface.GetIPProperties().UnicastAddresses.Any(iface1 => iface1.Address.ToString() == ipAddress))
+				if(iface.GetIPProperties().UnicastAddresses.Any(address => address.Address.ToString() == ipAddress))
 					return iface.GetPhysicalAddress().ToString();
 			}
 
@@ -384,13 +384,13 @@ namespace VxConnect.Framework
 			}
 		}
 
-		public static void WriteServerConfig(ServerConfig accounts)
+		public static void WriteServerConfig(ServerConfig config)
 		{
 			lock (DataStoreLock)
 			{
 				var run = true;
 				// Encryption runs once; only the file write is retried.
-				byte[] data = Protect(accounts);
+				byte[] data = Protect(config);
 				// Nothing was encrypted: the saved file is left as it is and the caller gets the failure.
 				if (data == null)
 					throw new CryptographicException("The server config could not be encrypted.");
