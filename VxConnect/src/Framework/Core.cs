@@ -202,10 +202,10 @@ namespace VxConnect.Framework
                 {
                     userInfo.Id = Guid.NewGuid().ToString();
                     userInfo.ParentAccountId = accountId;
-                    foreach (var systems in Systems)
+                    foreach (var system in Systems)
                     {
                         var name = accountInfo.StreamPrefix + "_" + userInfo.Username;
-                        var users = systems.GetUsers();
+                        var users = system.GetUsers();
                         if (!users.Any(u => u.Name == name))
                         {
                             var newUser = new NewUser();
@@ -213,14 +213,14 @@ namespace VxConnect.Framework
                             newUser.Password = userInfo.Password;
                             newUser.EmployeeId = userInfo.Id;
                             newUser.MustChangePassword = false;
-                            systems.AddUser(newUser);
+                            system.AddUser(newUser);
                             users.Clear();
-                            users = systems.GetUsers();
+                            users = system.GetUsers();
                             var user = users.FirstOrDefault(u => u.Name == name);
                             if (user != null)
                             {
-                                systems.AddRole(name);
-                                var role = systems.GetRoles().FirstOrDefault(r => r.Name == name);
+                                system.AddRole(name);
+                                var role = system.GetRoles().FirstOrDefault(r => r.Name == name);
                                 role?.AddPrivilege(new NewPrivilege
                                     {PermissionId = Privilege.PermissionIds.PermissionRead, Priority = userInfo.PtzPriority});
                                 if (userInfo.PtzEnabled)
@@ -384,14 +384,14 @@ namespace VxConnect.Framework
                     foreach (var userInfo in delAccount.Users)
                     {
                         Media.RemoveUser(userInfo, delAccount.StreamPrefix);
-                        foreach (var systems in Systems)
+                        foreach (var system in Systems)
                         {
-                            var toDelUser = systems.GetUsers()
+                            var toDelUser = system.GetUsers()
                                 .FirstOrDefault(u => u.Name == delAccount.StreamPrefix + "_" + userInfo.Username);
-                            if (toDelUser != null) systems.DeleteUser(toDelUser);
-                            var toDelRole = systems.GetRoles()
+                            if (toDelUser != null) system.DeleteUser(toDelUser);
+                            var toDelRole = system.GetRoles()
                                 .FirstOrDefault(u => u.Name == delAccount.StreamPrefix + "_" + userInfo.Username);
-                            if (toDelRole != null) systems.DeleteRole(toDelRole);
+                            if (toDelRole != null) system.DeleteRole(toDelRole);
                         }
                     }
 
@@ -449,19 +449,19 @@ namespace VxConnect.Framework
                     var userInfo = accountInfo.Users.FirstOrDefault(usr => usr.Id == userId);
                     if (userInfo != null)
                     {
-                        foreach (var systems in Systems)
+                        foreach (var system in Systems)
                         {
-                            var user = systems.GetUsers().FirstOrDefault(u =>
+                            var user = system.GetUsers().FirstOrDefault(u =>
                                 u.Name == accountInfo.StreamPrefix + "_" + userInfo.Username);
-                            if (user != null) systems.DeleteUser(user);
-                            var role = systems.GetRoles().FirstOrDefault(u =>
+                            if (user != null) system.DeleteUser(user);
+                            var role = system.GetRoles().FirstOrDefault(u =>
                                 u.Name == accountInfo.StreamPrefix + "_" + userInfo.Username);
-                            if (role != null) systems.DeleteRole(role);
+                            if (role != null) system.DeleteRole(role);
                         }
 
-                        foreach (var streams in accountInfo.Streams)
+                        foreach (var stream in accountInfo.Streams)
                         {
-                            var segments = new Uri(streams.Uri).Segments;
+                            var segments = new Uri(stream.Uri).Segments;
                             Media.RemoveUserPermission(segments[1] + segments.Last(), userInfo.Username);
                         }
 
@@ -714,24 +714,24 @@ namespace VxConnect.Framework
                     {
                         if (oldUserInfo.Equals(newUserInfo)) return accountInfo;
 
-                        foreach (var systems in Systems)
+                        foreach (var system in Systems)
                         {
                             if (oldUserInfo.Username != newUserInfo.Username)
                             {
                                 //delete user and role.
-                                var users = systems.GetUsers();
+                                var users = system.GetUsers();
                                 var user = users
                                     .FirstOrDefault(u =>
                                         u.Name == accountInfo.StreamPrefix + "_" + oldUserInfo.Username);
-                                if (user != null) systems.DeleteUser(user);
-                                var role = systems.GetRoles().FirstOrDefault(u =>
+                                if (user != null) system.DeleteUser(user);
+                                var role = system.GetRoles().FirstOrDefault(u =>
                                     u.Name == accountInfo.StreamPrefix + "_" + oldUserInfo.Username);
-                                if (role != null) systems.DeleteRole(role);
+                                if (role != null) system.DeleteRole(role);
 
                                 //create new new user and role
                                 var name = accountInfo.StreamPrefix + "_" + newUserInfo.Username;
                                 users.Clear();
-                                users = systems.GetUsers();
+                                users = system.GetUsers();
                                 if (!users.Any(u => u.Name == name))
                                 {
                                     var newUser = new NewUser();
@@ -739,14 +739,14 @@ namespace VxConnect.Framework
                                     newUser.Password = newUserInfo.Password;
                                     newUser.EmployeeId = newUserInfo.Id;
                                     newUser.MustChangePassword = false;
-                                    systems.AddUser(newUser);
+                                    system.AddUser(newUser);
                                     users.Clear();
-                                    users = systems.GetUsers();
+                                    users = system.GetUsers();
                                     user = users.FirstOrDefault(u => u.Name == name);
                                     if (user != null)
                                     {
-                                        systems.AddRole(name);
-                                        role = systems.GetRoles().FirstOrDefault(r => r.Name == name);
+                                        system.AddRole(name);
+                                        role = system.GetRoles().FirstOrDefault(r => r.Name == name);
                                         role?.AddPrivilege(new NewPrivilege
                                             {PermissionId = Privilege.PermissionIds.PermissionRead, Priority = newUserInfo.PtzPriority});
                                         if (newUserInfo.PtzEnabled)
@@ -766,7 +766,7 @@ namespace VxConnect.Framework
                             //user not removed
                             else
                             {
-                                var toEditUser = systems.GetUsers().FirstOrDefault(u =>
+                                var toEditUser = system.GetUsers().FirstOrDefault(u =>
                                     u.Name == accountInfo.StreamPrefix + "_" + newUserInfo.Username);
                                 if (toEditUser != null)
                                 {
@@ -778,7 +778,7 @@ namespace VxConnect.Framework
                                     if (oldUserInfo.PtzEnabled != newUserInfo.PtzEnabled ||
                                         oldUserInfo.PtzPriority != newUserInfo.PtzPriority)
                                     {
-                                        var role = systems.GetRoles()
+                                        var role = system.GetRoles()
                                             .FirstOrDefault(u => u.Name == accountInfo.StreamPrefix + "_" +
                                                                  newUserInfo.Username);
                                         if (role != null)
@@ -815,9 +815,9 @@ namespace VxConnect.Framework
                         if (oldUserInfo.Username != newUserInfo.Username)
                         {
                             //remove permissions
-                            foreach (var streams in accountInfo.Streams)
+                            foreach (var stream in accountInfo.Streams)
                             {
-                                var segments = new Uri(streams.Uri).Segments;
+                                var segments = new Uri(stream.Uri).Segments;
                                 Media.RemoveUserPermission(segments[1] + segments.Last(), oldUserInfo.Username);
                             }
 
@@ -825,8 +825,8 @@ namespace VxConnect.Framework
                             Media.AddUser(newUserInfo, accountInfo.StreamPrefix);
 
                             //add new permissions
-                            foreach (var streams in accountInfo.Streams)
-                                Media.AddUserPermission(streams, newUserInfo);
+                            foreach (var stream in accountInfo.Streams)
+                                Media.AddUserPermission(stream, newUserInfo);
                         }
                         else
                         {
@@ -842,12 +842,12 @@ namespace VxConnect.Framework
                                 oldUserInfo.LiveEnabled != newUserInfo.LiveEnabled ||
                                 oldUserInfo.PlaybackEnabled != newUserInfo.PlaybackEnabled ||
                                 oldUserInfo.StreamPermissions != newUserInfo.StreamPermissions)
-                                foreach (var streams in accountInfo.Streams)
+                                foreach (var stream in accountInfo.Streams)
                                 {
-                                    var segments = new Uri(streams.Uri).Segments;
+                                    var segments = new Uri(stream.Uri).Segments;
                                     Media.RemoveUserPermission(segments[1] + segments.Last(),
                                         oldUserInfo.Username);
-                                    Media.AddUserPermission(streams, newUserInfo);
+                                    Media.AddUserPermission(stream, newUserInfo);
                                 }
                         }
 
@@ -1002,8 +1002,8 @@ namespace VxConnect.Framework
             {
                 var dataSources = new DataSources();
                 dataSources.Collection = new List<DataSources.Info>();
-                foreach (var systems in Systems)
-                foreach (var dataSource in systems.GetDataSources())
+                foreach (var system in Systems)
+                foreach (var dataSource in system.GetDataSources())
                 {
                     var dataInfo = new DataSources.Info
                     {
@@ -1023,27 +1023,27 @@ namespace VxConnect.Framework
                         Type = dataSource.Type == DataSource.Types.Video ? "Video" : "Audio",
                         State = dataSource.State == DataSource.States.Online ? "Online" : "Offline",
                         PtzUri = dataSource.PTZControllerEndpoint,
-                        SystemName = systems.Name,
-                        SystemId = systems.Id,
+                        SystemName = system.Name,
+                        SystemId = system.Id,
                         HostDeviceId = dataSource.HostDevice.Id
                     };
-                    foreach (var interfaces in dataSource.DataInterfaces)
+                    foreach (var dataInterface in dataSource.DataInterfaces)
                     {
                         var interfaceInfo = new InterfaceInfo()
                         {
-                            Bitrate = interfaces.Bitrate,
-                            DataEncodingId = interfaces.DataEncodingId,
-                            SupportsMulticast = interfaces.SupportsMulticast,
-                            DataEndpoint = interfaces.DataEndpoint,
-                            MulticastTestIp = interfaces.MulticastTestIp,
-                            Framerate = interfaces.Framerate,
-                            ResolutionX = interfaces.XResolution,
-                            ResolutionY = interfaces.YResolution,
-                            MulticastTestPort = interfaces.MulticastTestPort,
-                            RenderType = (InterfaceInfo.RenderTypes) Enum.Parse(typeof(InterfaceInfo.RenderTypes), interfaces.RenderType.ToString(), true),
-                            Format = (InterfaceInfo.StreamFormats) Enum.Parse(typeof(InterfaceInfo.StreamFormats), interfaces.Format.ToString(), true),
-                            Protocol = interfaces.Protocol == DataInterface.StreamProtocols.HTTP ? InterfaceInfo.StreamProtocols.MjpegPull
-                                : interfaces.Protocol == DataInterface.StreamProtocols.RTSP ? InterfaceInfo.StreamProtocols.RtspRtp : InterfaceInfo.StreamProtocols.Unknown,
+                            Bitrate = dataInterface.Bitrate,
+                            DataEncodingId = dataInterface.DataEncodingId,
+                            SupportsMulticast = dataInterface.SupportsMulticast,
+                            DataEndpoint = dataInterface.DataEndpoint,
+                            MulticastTestIp = dataInterface.MulticastTestIp,
+                            Framerate = dataInterface.Framerate,
+                            ResolutionX = dataInterface.XResolution,
+                            ResolutionY = dataInterface.YResolution,
+                            MulticastTestPort = dataInterface.MulticastTestPort,
+                            RenderType = (InterfaceInfo.RenderTypes) Enum.Parse(typeof(InterfaceInfo.RenderTypes), dataInterface.RenderType.ToString(), true),
+                            Format = (InterfaceInfo.StreamFormats) Enum.Parse(typeof(InterfaceInfo.StreamFormats), dataInterface.Format.ToString(), true),
+                            Protocol = dataInterface.Protocol == DataInterface.StreamProtocols.HTTP ? InterfaceInfo.StreamProtocols.MjpegPull
+                                : dataInterface.Protocol == DataInterface.StreamProtocols.RTSP ? InterfaceInfo.StreamProtocols.RtspRtp : InterfaceInfo.StreamProtocols.Unknown,
                         };
 
                         dataInfo.DataInterfaces.Add(interfaceInfo);
