@@ -1069,15 +1069,15 @@ namespace VxConnect.Framework
             foreach (var adapter in networkInterfaces)
             {
                 var physicalAddress = adapter.GetPhysicalAddress().ToString();
-                foreach (var adapterProperties in adapter.GetIPProperties().UnicastAddresses                )
+                foreach (var unicastAddress in adapter.GetIPProperties().UnicastAddresses                )
                 {
                     //filtering for IPv4 routable interfaces
-                    if (adapterProperties.Address.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork ||
-                        adapterProperties.Address.ToString() == "127.0.0.1") continue;
+                    if (unicastAddress.Address.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork ||
+                        unicastAddress.Address.ToString() == "127.0.0.1") continue;
                     NetworkInfo.Interface intf = new NetworkInfo.Interface()
                     {
                         Description = adapter.Description,
-                        Ip = adapterProperties.Address.ToString(),
+                        Ip = unicastAddress.Address.ToString(),
                         MacAddress = physicalAddress
                     };
                     networkInfo.Interfaces.Add(intf);
@@ -1481,16 +1481,16 @@ namespace VxConnect.Framework
             if (System.IO.Directory.Exists(path))
                 pluginFiles = System.IO.Directory.GetFiles(path, "*.dll");
             if (pluginFiles == null) return false;
-            ICollection<Assembly> files = new List<Assembly>(pluginFiles.Length);
+            ICollection<Assembly> assemblies = new List<Assembly>(pluginFiles.Length);
             foreach (var file in pluginFiles)
             {
                 var assembly = Assembly.Load(AssemblyName.GetAssemblyName(file));
-                files.Add(assembly);
+                assemblies.Add(assembly);
             }
 
             var pluginType = typeof(IPlugin);
             ICollection<Type> pluginTypes = new List<Type>();
-            foreach (var assembly in files)
+            foreach (var assembly in assemblies)
             {
                 if (assembly == null) continue;
                 var types = assembly.GetTypes();
