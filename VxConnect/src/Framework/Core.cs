@@ -1264,8 +1264,6 @@ namespace VxConnect.Framework
             try
             {
                 var serverConfig = Helpers.ReadServerConfig();
-                var dataSources = new DataSources();
-                dataSources.Collection = new List<DataSources.Info>();
                 foreach (var vxSystem in serverConfig.VxSystems)
                 {
                     if (Instance.Systems.Any(sys => sys.Id == vxSystem.Id))
