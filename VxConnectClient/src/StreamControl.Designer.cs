@@ -50,7 +50,7 @@ namespace VxConnect.Client
             this.btnAddUser = new System.Windows.Forms.Button();
             this.colEnabled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colName = new TextAndImageColumn();
-            this.colUsers = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colSource = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colInterface = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colMulticast = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colLive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
@@ -148,7 +148,7 @@ namespace VxConnect.Client
             this.dgvStreams.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colEnabled,
             this.colName,
-            this.colUsers,
+            this.colSource,
             this.colInterface,
             this.colMulticast,
             this.colLive,
@@ -423,18 +423,18 @@ namespace VxConnect.Client
             this.colName.ReadOnly = true;
             this.colName.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             // 
-            // colUsers
+            // colSource
             // 
-            this.colUsers.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.colSource.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
             dataGridViewCellStyle10.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle10.Padding = new System.Windows.Forms.Padding(0, 0, 15, 0);
-            this.colUsers.DefaultCellStyle = dataGridViewCellStyle10;
-            this.colUsers.FillWeight = 110F;
-            this.colUsers.HeaderText = "Source";
-            this.colUsers.MinimumWidth = 50;
-            this.colUsers.Name = "colUsers";
-            this.colUsers.ReadOnly = true;
-            this.colUsers.Width = 65;
+            this.colSource.DefaultCellStyle = dataGridViewCellStyle10;
+            this.colSource.FillWeight = 110F;
+            this.colSource.HeaderText = "Source";
+            this.colSource.MinimumWidth = 50;
+            this.colSource.Name = "colSource";
+            this.colSource.ReadOnly = true;
+            this.colSource.Width = 65;
             // 
             // colInterface
             // 
@@ -571,7 +571,7 @@ namespace VxConnect.Client
         private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colEnabled;
         private TextAndImageColumn colName;
-        private System.Windows.Forms.DataGridViewTextBoxColumn colUsers;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colSource;
         private System.Windows.Forms.DataGridViewTextBoxColumn colInterface;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colMulticast;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colLive;
