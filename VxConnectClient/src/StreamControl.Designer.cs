@@ -39,14 +39,14 @@ namespace VxConnect.Client
             this.tpUsers = new System.Windows.Forms.TabPage();
             this.tlpUsers = new System.Windows.Forms.TableLayoutPanel();
             this.dgvUsers = new System.Windows.Forms.DataGridView();
-            this.dataGridViewCheckBoxColumn1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewCheckBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colUserEnabled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colUsername = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colUserStreams = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colUserPtzPriority = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colUserLive = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colUserRecorded = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colUserPtz = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.dataGridViewImageColumn1 = new System.Windows.Forms.DataGridViewImageColumn();
+            this.colUserRemove = new System.Windows.Forms.DataGridViewImageColumn();
             this.btnAddUser = new System.Windows.Forms.Button();
             this.colEnabled = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.colName = new TextAndImageColumn();
@@ -256,14 +256,14 @@ namespace VxConnect.Client
             this.dgvUsers.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle3;
             this.dgvUsers.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvUsers.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.dataGridViewCheckBoxColumn1,
-            this.dataGridViewTextBoxColumn1,
-            this.dataGridViewTextBoxColumn2,
-            this.dataGridViewCheckBoxColumn2,
+            this.colUserEnabled,
+            this.colUsername,
+            this.colUserStreams,
+            this.colUserPtzPriority,
             this.colUserLive,
             this.colUserRecorded,
             this.colUserPtz,
-            this.dataGridViewImageColumn1});
+            this.colUserRemove});
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle4.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -298,51 +298,51 @@ namespace VxConnect.Client
             this.dgvUsers.RowPostPaint += new System.Windows.Forms.DataGridViewRowPostPaintEventHandler(this.dataGridView_RowPostPaint);
             this.dgvUsers.MouseClick += new System.Windows.Forms.MouseEventHandler(this.dgv_MouseClick);
             // 
-            // dataGridViewCheckBoxColumn1
+            // colUserEnabled
             // 
-            this.dataGridViewCheckBoxColumn1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
+            this.colUserEnabled.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle5.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle5.NullValue = "True";
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.SystemColors.ControlText;
-            this.dataGridViewCheckBoxColumn1.DefaultCellStyle = dataGridViewCellStyle5;
-            this.dataGridViewCheckBoxColumn1.HeaderText = "Enabled";
-            this.dataGridViewCheckBoxColumn1.MinimumWidth = 30;
-            this.dataGridViewCheckBoxColumn1.Name = "dataGridViewCheckBoxColumn1";
-            this.dataGridViewCheckBoxColumn1.ReadOnly = true;
-            this.dataGridViewCheckBoxColumn1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-            this.dataGridViewCheckBoxColumn1.Width = 70;
+            this.colUserEnabled.DefaultCellStyle = dataGridViewCellStyle5;
+            this.colUserEnabled.HeaderText = "Enabled";
+            this.colUserEnabled.MinimumWidth = 30;
+            this.colUserEnabled.Name = "colUserEnabled";
+            this.colUserEnabled.ReadOnly = true;
+            this.colUserEnabled.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
+            this.colUserEnabled.Width = 70;
             // 
-            // dataGridViewTextBoxColumn1
+            // colUsername
             // 
-            this.dataGridViewTextBoxColumn1.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.dataGridViewTextBoxColumn1.HeaderText = "Username";
-            this.dataGridViewTextBoxColumn1.MinimumWidth = 250;
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.ReadOnly = true;
+            this.colUsername.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colUsername.HeaderText = "Username";
+            this.colUsername.MinimumWidth = 250;
+            this.colUsername.Name = "colUsername";
+            this.colUsername.ReadOnly = true;
             // 
-            // dataGridViewTextBoxColumn2
+            // colUserStreams
             // 
             dataGridViewCellStyle6.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-            this.dataGridViewTextBoxColumn2.DefaultCellStyle = dataGridViewCellStyle6;
-            this.dataGridViewTextBoxColumn2.HeaderText = "Assigned Streams";
-            this.dataGridViewTextBoxColumn2.MinimumWidth = 130;
-            this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
-            this.dataGridViewTextBoxColumn2.ReadOnly = true;
-            this.dataGridViewTextBoxColumn2.Width = 130;
+            this.colUserStreams.DefaultCellStyle = dataGridViewCellStyle6;
+            this.colUserStreams.HeaderText = "Assigned Streams";
+            this.colUserStreams.MinimumWidth = 130;
+            this.colUserStreams.Name = "colUserStreams";
+            this.colUserStreams.ReadOnly = true;
+            this.colUserStreams.Width = 130;
             // 
-            // dataGridViewCheckBoxColumn2
+            // colUserPtzPriority
             // 
             dataGridViewCellStyle7.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle7.ForeColor = System.Drawing.SystemColors.ControlText;
             dataGridViewCellStyle7.SelectionBackColor = System.Drawing.Color.White;
             dataGridViewCellStyle7.SelectionForeColor = System.Drawing.SystemColors.ControlText;
-            this.dataGridViewCheckBoxColumn2.DefaultCellStyle = dataGridViewCellStyle7;
-            this.dataGridViewCheckBoxColumn2.HeaderText = "PTZ Priority";
-            this.dataGridViewCheckBoxColumn2.MinimumWidth = 100;
-            this.dataGridViewCheckBoxColumn2.Name = "dataGridViewCheckBoxColumn2";
-            this.dataGridViewCheckBoxColumn2.ReadOnly = true;
-            this.dataGridViewCheckBoxColumn2.Resizable = System.Windows.Forms.DataGridViewTriState.True;
+            this.colUserPtzPriority.DefaultCellStyle = dataGridViewCellStyle7;
+            this.colUserPtzPriority.HeaderText = "PTZ Priority";
+            this.colUserPtzPriority.MinimumWidth = 100;
+            this.colUserPtzPriority.Name = "colUserPtzPriority";
+            this.colUserPtzPriority.ReadOnly = true;
+            this.colUserPtzPriority.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             // 
             // colUserLive
             // 
@@ -368,16 +368,16 @@ namespace VxConnect.Client
             this.colUserPtz.ReadOnly = true;
             this.colUserPtz.Width = 54;
             // 
-            // dataGridViewImageColumn1
+            // colUserRemove
             // 
-            this.dataGridViewImageColumn1.FillWeight = 90F;
-            this.dataGridViewImageColumn1.HeaderText = "";
-            this.dataGridViewImageColumn1.Image = global::VxConnect.Client.Properties.Resources.delete;
-            this.dataGridViewImageColumn1.MinimumWidth = 20;
-            this.dataGridViewImageColumn1.Name = "dataGridViewImageColumn1";
-            this.dataGridViewImageColumn1.ReadOnly = true;
-            this.dataGridViewImageColumn1.Resizable = System.Windows.Forms.DataGridViewTriState.False;
-            this.dataGridViewImageColumn1.Width = 20;
+            this.colUserRemove.FillWeight = 90F;
+            this.colUserRemove.HeaderText = "";
+            this.colUserRemove.Image = global::VxConnect.Client.Properties.Resources.delete;
+            this.colUserRemove.MinimumWidth = 20;
+            this.colUserRemove.Name = "colUserRemove";
+            this.colUserRemove.ReadOnly = true;
+            this.colUserRemove.Resizable = System.Windows.Forms.DataGridViewTriState.False;
+            this.colUserRemove.Width = 20;
             // 
             // btnAddUser
             // 
@@ -561,14 +561,14 @@ namespace VxConnect.Client
         private System.Windows.Forms.TableLayoutPanel tlpUsers;
         public System.Windows.Forms.DataGridView dgvUsers;
         private System.Windows.Forms.Button btnAddUser;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewCheckBoxColumn2;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colUserEnabled;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colUsername;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colUserStreams;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colUserPtzPriority;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colUserLive;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colUserRecorded;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colUserPtz;
-        private System.Windows.Forms.DataGridViewImageColumn dataGridViewImageColumn1;
+        private System.Windows.Forms.DataGridViewImageColumn colUserRemove;
         private System.Windows.Forms.DataGridViewCheckBoxColumn colEnabled;
         private TextAndImageColumn colName;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSource;
