@@ -30,15 +30,15 @@ namespace VxConnect.Client
             this.nudStreamingPort = new System.Windows.Forms.NumericUpDown();
             this.lblOutgoingPort = new System.Windows.Forms.Label();
             this.dgvStreamingAdapters = new System.Windows.Forms.DataGridView();
-            this.dataGridViewCheckBoxColumn1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.dataGridViewTextBoxColumn1 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewTextBoxColumn2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colStreamingSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colStreamingAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colStreamingName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.cbxServerAll = new System.Windows.Forms.CheckBox();
             this.cbxIncomingAll = new System.Windows.Forms.CheckBox();
             this.dgvIncomingAdapters = new System.Windows.Forms.DataGridView();
-            this.dataGridViewCheckBoxColumn2 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.dataGridViewTextBoxColumn3 = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.dataGridViewTextBoxColumn4 = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIncomingSelect = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+            this.colIncomingAddress = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.colIncomingName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.lblIncomingNetworkAdapter = new System.Windows.Forms.Label();
             this.lblIncomingConnection = new System.Windows.Forms.Label();
             this.lblOutgoingConnection = new System.Windows.Forms.Label();
@@ -126,9 +126,9 @@ namespace VxConnect.Client
             this.dgvStreamingAdapters.AllowUserToResizeRows = false;
             this.dgvStreamingAdapters.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvStreamingAdapters.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.dataGridViewCheckBoxColumn1,
-            this.dataGridViewTextBoxColumn1,
-            this.dataGridViewTextBoxColumn2});
+            this.colStreamingSelect,
+            this.colStreamingAddress,
+            this.colStreamingName});
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle1.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -148,26 +148,26 @@ namespace VxConnect.Client
             this.dgvStreamingAdapters.TabIndex = 52;
             this.dgvStreamingAdapters.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_CellContentClick);
             // 
-            // dataGridViewCheckBoxColumn1
+            // colStreamingSelect
             // 
-            this.dataGridViewCheckBoxColumn1.HeaderText = "";
-            this.dataGridViewCheckBoxColumn1.MinimumWidth = 30;
-            this.dataGridViewCheckBoxColumn1.Name = "dataGridViewCheckBoxColumn1";
-            this.dataGridViewCheckBoxColumn1.Width = 30;
+            this.colStreamingSelect.HeaderText = "";
+            this.colStreamingSelect.MinimumWidth = 30;
+            this.colStreamingSelect.Name = "colStreamingSelect";
+            this.colStreamingSelect.Width = 30;
             // 
-            // dataGridViewTextBoxColumn1
+            // colStreamingAddress
             // 
-            this.dataGridViewTextBoxColumn1.HeaderText = "Address";
-            this.dataGridViewTextBoxColumn1.MinimumWidth = 100;
-            this.dataGridViewTextBoxColumn1.Name = "dataGridViewTextBoxColumn1";
-            this.dataGridViewTextBoxColumn1.ReadOnly = true;
+            this.colStreamingAddress.HeaderText = "Address";
+            this.colStreamingAddress.MinimumWidth = 100;
+            this.colStreamingAddress.Name = "colStreamingAddress";
+            this.colStreamingAddress.ReadOnly = true;
             // 
-            // dataGridViewTextBoxColumn2
+            // colStreamingName
             // 
-            this.dataGridViewTextBoxColumn2.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.dataGridViewTextBoxColumn2.HeaderText = "Name";
-            this.dataGridViewTextBoxColumn2.Name = "dataGridViewTextBoxColumn2";
-            this.dataGridViewTextBoxColumn2.ReadOnly = true;
+            this.colStreamingName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colStreamingName.HeaderText = "Name";
+            this.colStreamingName.Name = "colStreamingName";
+            this.colStreamingName.ReadOnly = true;
             // 
             // cbxServerAll
             // 
@@ -198,9 +198,9 @@ namespace VxConnect.Client
             this.dgvIncomingAdapters.AllowUserToResizeRows = false;
             this.dgvIncomingAdapters.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvIncomingAdapters.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.dataGridViewCheckBoxColumn2,
-            this.dataGridViewTextBoxColumn3,
-            this.dataGridViewTextBoxColumn4});
+            this.colIncomingSelect,
+            this.colIncomingAddress,
+            this.colIncomingName});
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -220,26 +220,26 @@ namespace VxConnect.Client
             this.dgvIncomingAdapters.TabIndex = 59;
             this.dgvIncomingAdapters.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DataGridView_CellContentClick);
             // 
-            // dataGridViewCheckBoxColumn2
+            // colIncomingSelect
             // 
-            this.dataGridViewCheckBoxColumn2.HeaderText = "";
-            this.dataGridViewCheckBoxColumn2.MinimumWidth = 30;
-            this.dataGridViewCheckBoxColumn2.Name = "dataGridViewCheckBoxColumn2";
-            this.dataGridViewCheckBoxColumn2.Width = 30;
+            this.colIncomingSelect.HeaderText = "";
+            this.colIncomingSelect.MinimumWidth = 30;
+            this.colIncomingSelect.Name = "colIncomingSelect";
+            this.colIncomingSelect.Width = 30;
             // 
-            // dataGridViewTextBoxColumn3
+            // colIncomingAddress
             // 
-            this.dataGridViewTextBoxColumn3.HeaderText = "Address";
-            this.dataGridViewTextBoxColumn3.MinimumWidth = 100;
-            this.dataGridViewTextBoxColumn3.Name = "dataGridViewTextBoxColumn3";
-            this.dataGridViewTextBoxColumn3.ReadOnly = true;
+            this.colIncomingAddress.HeaderText = "Address";
+            this.colIncomingAddress.MinimumWidth = 100;
+            this.colIncomingAddress.Name = "colIncomingAddress";
+            this.colIncomingAddress.ReadOnly = true;
             // 
-            // dataGridViewTextBoxColumn4
+            // colIncomingName
             // 
-            this.dataGridViewTextBoxColumn4.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
-            this.dataGridViewTextBoxColumn4.HeaderText = "Name";
-            this.dataGridViewTextBoxColumn4.Name = "dataGridViewTextBoxColumn4";
-            this.dataGridViewTextBoxColumn4.ReadOnly = true;
+            this.colIncomingName.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
+            this.colIncomingName.HeaderText = "Name";
+            this.colIncomingName.Name = "colIncomingName";
+            this.colIncomingName.ReadOnly = true;
             // 
             // lblIncomingNetworkAdapter
             // 
@@ -388,15 +388,15 @@ namespace VxConnect.Client
         private System.Windows.Forms.NumericUpDown nudStreamingPort;
         private System.Windows.Forms.Label lblOutgoingPort;
         private System.Windows.Forms.DataGridView dgvStreamingAdapters;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn1;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn2;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colStreamingSelect;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colStreamingAddress;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colStreamingName;
         private System.Windows.Forms.CheckBox cbxServerAll;
         private System.Windows.Forms.CheckBox cbxIncomingAll;
         private System.Windows.Forms.DataGridView dgvIncomingAdapters;
-        private System.Windows.Forms.DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn2;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn3;
-        private System.Windows.Forms.DataGridViewTextBoxColumn dataGridViewTextBoxColumn4;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn colIncomingSelect;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIncomingAddress;
+        private System.Windows.Forms.DataGridViewTextBoxColumn colIncomingName;
         private System.Windows.Forms.Label lblIncomingNetworkAdapter;
         private System.Windows.Forms.Label lblIncomingConnection;
         private System.Windows.Forms.Label lblOutgoingConnection;
