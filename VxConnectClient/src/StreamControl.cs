@@ -460,7 +460,7 @@ namespace VxConnect.Client
                 return;
             }
 
-            if (!(Global.AccountCtrl.dgvAccounts.SelectedRows[0].Tag is AccountInfo row))
+            if (!(Global.AccountCtrl.dgvAccounts.SelectedRows[0].Tag is AccountInfo account))
             {
                 return;
             }
@@ -471,9 +471,9 @@ namespace VxConnect.Client
 
                 // Sorting happens in place on the account's own list, so the stored order of
                 // Streams changes as well.
-                row.Streams.Sort((x, y) => string.Compare(x.Uri, y.Uri, StringComparison.Ordinal));
+                account.Streams.Sort((x, y) => string.Compare(x.Uri, y.Uri, StringComparison.Ordinal));
 
-                foreach (var stream in row.Streams)
+                foreach (var stream in account.Streams)
                 {
                     // The element order must match the column order. Cell 1 is parsed as a URI,
                     // and cells 0 and 4 to 7 are unboxed as bool by the click handlers.
@@ -491,7 +491,7 @@ namespace VxConnect.Client
 
                     var i = Global.StreamCtrl.dgvStreams.Rows.Add(streamRow);
                     // The click handlers read the owning account from the row tag.
-                    Global.StreamCtrl.dgvStreams.Rows[i].Tag = row;
+                    Global.StreamCtrl.dgvStreams.Rows[i].Tag = account;
 
                     ((TextAndImageCell)Global.StreamCtrl.dgvStreams.Rows[i].Cells[1]).Image = GetStatusImage(stream);
                 }
@@ -500,9 +500,9 @@ namespace VxConnect.Client
             {
                 Global.StreamCtrl.dgvUsers.Rows.Clear();
 
-                row.Users.Sort((x, y) => string.Compare(x.Username, y.Username, StringComparison.Ordinal));
+                account.Users.Sort((x, y) => string.Compare(x.Username, y.Username, StringComparison.Ordinal));
 
-                foreach (var user in row.Users)
+                foreach (var user in account.Users)
                 {
                     // "All" comes from the UseAllStreams flag. Otherwise this counts the enabled
                     // permissions.
@@ -519,7 +519,7 @@ namespace VxConnect.Client
                     };
 
                     var i = Global.StreamCtrl.dgvUsers.Rows.Add(userRow);
-                    Global.StreamCtrl.dgvUsers.Rows[i].Tag = row;
+                    Global.StreamCtrl.dgvUsers.Rows[i].Tag = account;
                 }
             }
         }

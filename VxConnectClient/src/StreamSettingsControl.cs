@@ -545,7 +545,7 @@ namespace VxConnect.Client
                 // was ever set for the user, this count needs StreamPermissions to be non-null.
                 var streamAssignmentString = ((lblUserAssignments.Text == "All Streams") ? "All" : userInfo.StreamPermissions.Count(p => p.Enabled).ToString());
 
-                var streamConfigRow = new object[]
+                var userConfigRow = new object[]
                 {
                     userInfo.Enabled,
                     userInfo.Username,
@@ -556,7 +556,7 @@ namespace VxConnect.Client
                     userInfo.PtzEnabled
                 };
 
-                var newRow = Global.StreamCtrl.dgvUsers.Rows.Add(streamConfigRow);
+                var newRow = Global.StreamCtrl.dgvUsers.Rows.Add(userConfigRow);
                 Global.StreamCtrl.dgvUsers.Rows[newRow].Tag = newAccountInfo;
 
                 Global.AccountCtrl.dgvAccounts.SelectedRows[0].Tag = newAccountInfo;
