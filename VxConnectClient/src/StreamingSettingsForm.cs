@@ -95,15 +95,15 @@ namespace VxConnect.Client
 
             foreach (NetworkInfo.Interface ni in networkInfo.Interfaces)
             {
-                object[] row1 = { ni.MacAddress == serverConfig.StreamingMacAddress, ni.Ip, ni.Description };
-                int index1 = dgvStreamingAdapters.Rows.Add(row1);
+                object[] streamingRow = { ni.MacAddress == serverConfig.StreamingMacAddress, ni.Ip, ni.Description };
+                int streamingIndex = dgvStreamingAdapters.Rows.Add(streamingRow);
                 // The row keeps the MAC in Tag, so Save can read it back without searching the
                 // interface list again.
-                dgvStreamingAdapters.Rows[index1].Tag = ni.MacAddress;
+                dgvStreamingAdapters.Rows[streamingIndex].Tag = ni.MacAddress;
 
-                object[] row2 = { ni.MacAddress == serverConfig.IncomingStreamMacAddress, ni.Ip, ni.Description };
-                int index2 = dgvIncomingAdapters.Rows.Add(row2);
-                dgvIncomingAdapters.Rows[index2].Tag = ni.MacAddress;
+                object[] incomingRow = { ni.MacAddress == serverConfig.IncomingStreamMacAddress, ni.Ip, ni.Description };
+                int incomingIndex = dgvIncomingAdapters.Rows.Add(incomingRow);
+                dgvIncomingAdapters.Rows[incomingIndex].Tag = ni.MacAddress;
             }
         }
 
@@ -129,7 +129,7 @@ namespace VxConnect.Client
 
             string macAddress = String.Empty;
             string ipAddress = String.Empty;
-            string macAddress2 = String.Empty;
+            string incomingMacAddress = String.Empty;
 
             if (cbxServerAll.Checked)
             {
@@ -153,7 +153,7 @@ namespace VxConnect.Client
 
             if (cbxIncomingAll.Checked)
             {
-                macAddress2 = "localhost";
+                incomingMacAddress = "localhost";
             }
             else
             {
@@ -161,13 +161,13 @@ namespace VxConnect.Client
                 {
                     if ((bool)row.Cells[0].Value)
                     {
-                        macAddress2 = row.Tag as string;
+                        incomingMacAddress = row.Tag as string;
                     }
                 }
             }
 
             // Both directions need an adapter or Auto. An unticked grid leaves the address empty.
-            if (String.IsNullOrEmpty(macAddress) || String.IsNullOrEmpty(macAddress2))
+            if (String.IsNullOrEmpty(macAddress) || String.IsNullOrEmpty(incomingMacAddress))
             {
                 using (var form = new PromptForm("Invalid interface", "The streaming network interface has not been selected.  Please select an interface and try again.", false, "", "OK", true))
                 {
@@ -189,7 +189,7 @@ namespace VxConnect.Client
                 // saved without a prompt. Declining keeps the dialog open and saves nothing.
                 if (serverConfig.StreamingPort != (int)nudStreamingPort.Value ||
                     serverConfig.StreamingMacAddress != macAddress ||
-                    serverConfig.IncomingStreamMacAddress != macAddress2)
+                    serverConfig.IncomingStreamMacAddress != incomingMacAddress)
                 {
                     using (var form = new PromptForm("Streaming Server Modified", "The streaming server settings have been modified and will need to be restarted, would you like to proceed?", true, "Cancel", "OK", false))
                     {
@@ -237,7 +237,7 @@ namespace VxConnect.Client
                 // This must be set before the loop, which reads the new port for every stream.
                 serverConfig.StreamingPort = (int)nudStreamingPort.Value;
                 serverConfig.StreamingMacAddress = macAddress;
-                serverConfig.IncomingStreamMacAddress = macAddress2;
+                serverConfig.IncomingStreamMacAddress = incomingMacAddress;
 
                 foreach (AccountInfo account in serverConfig.Accounts)
                 {
