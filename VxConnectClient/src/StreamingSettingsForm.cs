@@ -66,7 +66,7 @@ namespace VxConnect.Client
 
             // The stored port must lie in the control's 0 to 65535 range, or the Value setter
             // throws.
-            nudStreamingPort.Value = (decimal)serverConfig.StreamingPort;
+            nudStreamingPort.Value = serverConfig.StreamingPort;
 
             // "localhost" is the stored value for Auto. Checking the box also runs
             // SelectAll_CheckedChanged, which disables the grid.
