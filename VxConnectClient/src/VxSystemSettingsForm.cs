@@ -18,7 +18,7 @@ namespace VxConnect.Client
 
         private IContainer components;
         private TitleBarControl titleBar;
-        private Button btnSave;
+        private Button btnClose;
         public DataGridView dgvVxSystems;
         private TitleBarControl.NoFocusButton btnAdd;
         private TitleBarControl.NoFocusButton btnEdit;
@@ -201,11 +201,11 @@ namespace VxConnect.Client
 
             // Return always acts as Close, even while the grid has focus; returning true consumes
             // the key.
-            btnSave.PerformClick();
+            btnClose.PerformClick();
             return true;
         }
 
-        private void ButtonSave_Click(object sender, EventArgs e)
+        private void ButtonClose_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -312,7 +312,7 @@ namespace VxConnect.Client
             DataGridViewCellStyle ipCellStyle = new DataGridViewCellStyle();
             ComponentResourceManager resources = new ComponentResourceManager(typeof(VxSystemSettingsForm));
             this.titleBar = new TitleBarControl();
-            this.btnSave = new Button();
+            this.btnClose = new Button();
             this.dgvVxSystems = new DataGridView();
             this.colName = new DataGridViewTextBoxColumn();
             this.colIp = new DataGridViewTextBoxColumn();
@@ -335,21 +335,21 @@ namespace VxConnect.Client
             this.titleBar.Size = new Size(459, 25);
             this.titleBar.TabIndex = 20;
             // 
-            // btnSave
+            // btnClose
             // 
-            this.btnSave.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btnSave.BackColor = Color.FromArgb(204, 204, 204);
-            this.btnSave.DialogResult = DialogResult.OK;
-            this.btnSave.FlatAppearance.BorderColor = Color.FromArgb(93, 93, 93);
-            this.btnSave.FlatStyle = FlatStyle.Flat;
-            this.btnSave.ForeColor = Color.FromArgb(64, 64, 64);
-            this.btnSave.Location = new Point(386, 190);
-            this.btnSave.Name = "btnSave";
-            this.btnSave.Size = new Size(62, 23);
-            this.btnSave.TabIndex = 4;
-            this.btnSave.Text = "Close";
-            this.btnSave.UseVisualStyleBackColor = false;
-            this.btnSave.Click += new EventHandler(this.ButtonSave_Click);
+            this.btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            this.btnClose.BackColor = Color.FromArgb(204, 204, 204);
+            this.btnClose.DialogResult = DialogResult.OK;
+            this.btnClose.FlatAppearance.BorderColor = Color.FromArgb(93, 93, 93);
+            this.btnClose.FlatStyle = FlatStyle.Flat;
+            this.btnClose.ForeColor = Color.FromArgb(64, 64, 64);
+            this.btnClose.Location = new Point(386, 190);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new Size(62, 23);
+            this.btnClose.TabIndex = 4;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = false;
+            this.btnClose.Click += new EventHandler(this.ButtonClose_Click);
             // 
             // dgvVxSystems
             // 
@@ -518,7 +518,7 @@ namespace VxConnect.Client
             this.Controls.Add(this.btnEdit);
             this.Controls.Add(this.btnAdd);
             this.Controls.Add(this.dgvVxSystems);
-            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnClose);
             this.Controls.Add(this.titleBar);
             this.FormBorderStyle = FormBorderStyle.None;
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
