@@ -135,11 +135,11 @@ namespace Onvif
         [return: MessageParameter(Name = "PTZNode")]
         public Ptz.PTZNode GetNode(string nodeToken)
         {
-            string accountSid = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             Media.Profile profile = _profileList.FirstOrDefault(profiles => profiles.PTZConfiguration?.NodeToken == nodeToken);
 
-            if (string.IsNullOrEmpty(profile?.streamPrefix) || !string.Equals(profile.streamPrefix, accountSid,
+            if (string.IsNullOrEmpty(profile?.streamPrefix) || !string.Equals(profile.streamPrefix, accountName,
                    StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name, "NoEntity");
@@ -225,7 +225,7 @@ namespace Onvif
         [return: MessageParameter(Name = "PTZNode")]
         public GetNodesResponse GetNodes(GetNodesRequest request)
         {
-            string accountSid = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             GetNodesResponse response = new GetNodesResponse()
             {
@@ -234,7 +234,7 @@ namespace Onvif
 
             for (int idx = 0; idx < _profileList.Count; idx++)
             {
-                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, accountSid, StringComparison.CurrentCultureIgnoreCase))
+                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     Ptz.PTZNode node = GetNode(_profileList[idx].PTZConfiguration.NodeToken);
                     response.PTZNode[idx] = node;
@@ -353,7 +353,7 @@ namespace Onvif
         [return: MessageParameter(Name = "PTZConfiguration")]
         public Ptz.GetConfigurationsResponse GetConfigurations(Ptz.GetConfigurationsRequest request)
         {
-            var acc = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             GetConfigurationsResponse response = new GetConfigurationsResponse()
             {
@@ -362,7 +362,7 @@ namespace Onvif
 
             for (int idx = 0; idx < _profileList.Count; idx++)
             {
-                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, acc, StringComparison.CurrentCultureIgnoreCase))
+                if (_profileList[idx].PTZConfiguration != null && string.Equals(_profileList[idx].streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     Ptz.PTZConfiguration cfg = GetConfiguration(_profileList[idx].PTZConfiguration.token);
                     response.PTZConfiguration[idx] = cfg;
@@ -385,19 +385,19 @@ namespace Onvif
         {
             ContinuousMoveResponse response = new ContinuousMoveResponse();
 
-            string accountSid = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             Media.Profile reqProfile = _profileList.FirstOrDefault(prof => prof.token == request.ProfileToken);
 
-            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountSid,
+            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountName,
                    StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
+            Media.PTZConfiguration ptzConfig = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
-            if (pt == null)
+            if (ptzConfig == null)
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
@@ -419,7 +419,7 @@ namespace Onvif
                 zoomModifier = Math.Sign(request.Velocity.Zoom.x);
             }
 
-            pt.ptzControl.ContinuousMove(panModifier, tiltModifier, zoomModifier, 1.0f);
+            ptzConfig.ptzControl.ContinuousMove(panModifier, tiltModifier, zoomModifier, 1.0f);
             
             AddPresetEvent("Left", reqProfile.PTZConfiguration, null);
 
@@ -428,19 +428,19 @@ namespace Onvif
 
         public void Stop(string profileToken, bool panTilt, bool zoom)
         {
-            string accountSid = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             Media.Profile reqProfile = _profileList.FirstOrDefault(prof => prof.token == profileToken);
 
-            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountSid,
+            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountName,
                    StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
+            Media.PTZConfiguration ptzConfig = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
-            if (pt == null)
+            if (ptzConfig == null)
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
@@ -460,7 +460,7 @@ namespace Onvif
                 zoomModifier = 0;
             }
 
-            pt.ptzControl.ContinuousMove(panModifier, tiltModifier, zoomModifier, 100.0f);
+            ptzConfig.ptzControl.ContinuousMove(panModifier, tiltModifier, zoomModifier, 100.0f);
         }
 
         [return: MessageParameter(Name = "PTZStatus")]
@@ -468,30 +468,30 @@ namespace Onvif
         {
             PTZStatus response = new PTZStatus();
             
-            string accountSid = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             Media.Profile reqProfile = _profileList.FirstOrDefault(prof => prof.token == profileToken);
 
-            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountSid,
+            if (string.IsNullOrEmpty(reqProfile?.streamPrefix) || !string.Equals(reqProfile.streamPrefix, accountName,
                    StringComparison.CurrentCultureIgnoreCase))
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            Media.PTZConfiguration pt = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
+            Media.PTZConfiguration ptzConfig = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == reqProfile.PTZConfiguration?.token);
 
-            if (pt == null)
+            if (ptzConfig == null)
             {
                 throw new OnvifInvalidArgValException(MethodInfo.GetCurrentMethod().Name);
             }
 
-            PtzControllerData cfg = pt.ptzControl.GetPtzControllerData();
+            PtzControllerData controllerData = ptzConfig.ptzControl.GetPtzControllerData();
 
-            int panMax = cfg.Limits.Pan.Max == 0 ? 36000 : cfg.Limits.Pan.Max;
+            int panMax = controllerData.Limits.Pan.Max == 0 ? 36000 : controllerData.Limits.Pan.Max;
 
-            float x = Map(cfg.Limits.Pan.Min, panMax, -1, 1, cfg.PositionX);
-            float y = Map(cfg.Limits.Tilt.Min, cfg.Limits.Tilt.Max, -1, 1, cfg.PositionY);
-            float zoom = Map(cfg.Limits.Zoom.Min, cfg.Limits.Zoom.Max, 0, 1, cfg.PositionZ);
+            float x = Map(controllerData.Limits.Pan.Min, panMax, -1, 1, controllerData.PositionX);
+            float y = Map(controllerData.Limits.Tilt.Min, controllerData.Limits.Tilt.Max, -1, 1, controllerData.PositionY);
+            float zoom = Map(controllerData.Limits.Zoom.Min, controllerData.Limits.Zoom.Max, 0, 1, controllerData.PositionZ);
 
             response.Position = new PTZVector()
             {
@@ -512,7 +512,7 @@ namespace Onvif
                 PanTiltSpecified = true,
                 ZoomSpecified = true
             };
-            if (cfg.VelocityX != 0 || cfg.VelocityY != 0)
+            if (controllerData.VelocityX != 0 || controllerData.VelocityY != 0)
             {
                 response.MoveStatus.PanTilt = MoveStatus.MOVING;
             }
@@ -521,17 +521,17 @@ namespace Onvif
                 response.MoveStatus.PanTilt = MoveStatus.IDLE;
             }
 
-            response.MoveStatus.Zoom = cfg.VelocityZ == 0 ? MoveStatus.IDLE : MoveStatus.MOVING;
+            response.MoveStatus.Zoom = controllerData.VelocityZ == 0 ? MoveStatus.IDLE : MoveStatus.MOVING;
 
             response.UtcTime = DateTime.UtcNow;
 
             return response;
         }
 
-        private static float Map(float a1, float a2, float b1, float b2, float s)
+        private static float Map(float fromMin, float fromMax, float toMin, float toMax, float value)
         {
-            // an axis without a range (a1 == a2) is at the start of the target range
-            return a1 == a2 ? b1 : b1 + (s - a1) * (b2 - b1) / (a2 - a1);
+            // an axis without a range (fromMin == fromMax) is at the start of the target range
+            return fromMin == fromMax ? toMin : toMin + (value - fromMin) * (toMax - toMin) / (fromMax - fromMin);
         }
     }
 }
