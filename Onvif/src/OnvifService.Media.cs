@@ -27,12 +27,12 @@ namespace Onvif
         {
             // This method stores nothing and returns on success; a request passes only when every
             // field it sends matches the current encoder settings.
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             // The lookup needs both the caller's account prefix and the encoder token, so a token
             // from another account reads as an unknown configuration and gives NoConfig, not
             // ConfigModify.
-            var item = _profileList.FirstOrDefault(profile => profile.streamPrefix == newStreamPrefix && profile.VideoEncoderConfiguration.token == configuration.token);
+            var item = _profileList.FirstOrDefault(profile => profile.streamPrefix == accountName && profile.VideoEncoderConfiguration.token == configuration.token);
 
             if (item == null)
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name, "NoConfig");
@@ -99,13 +99,13 @@ namespace Onvif
             GetCompatibleVideoEncoderConfigurations(
                 GetCompatibleVideoEncoderConfigurationsRequest request)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             var result = new GetCompatibleVideoEncoderConfigurationsResponse();
 
             // Entries keep the order of the profile list, so the nth configuration here belongs to
             // the nth of the caller's profiles.
-            var profileList = _profileList.Where(profile => profile.streamPrefix == newStreamPrefix).ToList();
+            var profileList = _profileList.Where(profile => profile.streamPrefix == accountName).ToList();
 
             result.Configurations = new VideoEncoderConfiguration[profileList.Count];
 
@@ -127,11 +127,11 @@ namespace Onvif
             GetGuaranteedNumberOfVideoEncoderInstances(
                 GetGuaranteedNumberOfVideoEncoderInstancesRequest request)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             // The first profile whose encoder token matches wins; a token shared by several of the
             // caller's profiles always reports on the first.
-            var targetProfile = _profileList.FirstOrDefault(item => item.streamPrefix == newStreamPrefix && item.VideoEncoderConfiguration.token == request.ConfigurationToken);
+            var targetProfile = _profileList.FirstOrDefault(item => item.streamPrefix == accountName && item.VideoEncoderConfiguration.token == request.ConfigurationToken);
 
             if (targetProfile == null)
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name, "NoConfig");
@@ -158,7 +158,7 @@ namespace Onvif
         [return: MessageParameter(Name = "Profiles")]
         public GetProfilesResponse GetProfiles(GetProfilesRequest request)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             GetProfilesResponse result = new GetProfilesResponse();
 
@@ -170,7 +170,7 @@ namespace Onvif
                 // Matching here ignores case under the current culture, while GetVideoSources,
                 // GetCompatibleVideoEncoderConfigurations and the Set methods compare with ==, so
                 // a prefix that differs only in case is listed here but not found there.
-                if (string.Equals(_profileList[i].streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase))
+                if (string.Equals(_profileList[i].streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase))
                     result.Profiles[i] = _profileList[i];
             }
 
@@ -184,7 +184,7 @@ namespace Onvif
         [return: MessageParameter(Name = "Profile")]
         public Profile GetProfile(string profileToken)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             Profile result = null;
 
@@ -192,7 +192,7 @@ namespace Onvif
             // matching profile is returned.
             foreach (var profile in _profileList)
             {
-                if (string.Equals(profile.streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase) && profile.token == profileToken)
+                if (string.Equals(profile.streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase) && profile.token == profileToken)
                 {
                     result = profile;
                 }
@@ -223,11 +223,11 @@ namespace Onvif
         {
             // The profile is looked up first so that an unknown token gives an invalid-argument
             // fault, while a known one always gets an action fault; nothing is ever removed.
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
             Profile profile = null;
             foreach (var item in _profileList)
             {
-                if (string.Equals(item.streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase) && item.token == profileToken)
+                if (string.Equals(item.streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase) && item.token == profileToken)
                 {
                     profile = item;
                 }
@@ -248,12 +248,12 @@ namespace Onvif
         [return: MessageParameter(Name = "VideoSources")]
         public GetVideoSourcesResponse GetVideoSources(GetVideoSourcesRequest request)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
             GetVideoSourcesResponse result = new GetVideoSourcesResponse();
 
             // One video source per profile of the caller; two profiles on one source yield two
             // entries with the same token.
-            var profileList = _profileList.Where(profile => profile.streamPrefix == newStreamPrefix).ToList();
+            var profileList = _profileList.Where(profile => profile.streamPrefix == accountName).ToList();
 
             result.VideoSources = new VideoSource[profileList.Count];
 
@@ -279,7 +279,7 @@ namespace Onvif
         [return: MessageParameter(Name = "Configuration")]
         public VideoSourceConfiguration GetVideoSourceConfiguration(string configurationToken)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             VideoSourceConfiguration result = null;
 
@@ -289,7 +289,7 @@ namespace Onvif
 
             foreach (var profile in profileList)
             {
-                if (String.Equals(profile.streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase))
+                if (String.Equals(profile.streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     result = profile.VideoSourceConfiguration;
                 }
@@ -309,9 +309,9 @@ namespace Onvif
         public GetVideoSourceConfigurationsResponse GetVideoSourceConfigurations(GetVideoSourceConfigurationsRequest request)
         {
 
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
             var result = new GetVideoSourceConfigurationsResponse();
-            var profileList = _profileList.Where(profile => profile.streamPrefix == newStreamPrefix).ToList();
+            var profileList = _profileList.Where(profile => profile.streamPrefix == accountName).ToList();
 
             result.Configurations = new VideoSourceConfiguration[profileList.Count];
 
@@ -344,9 +344,9 @@ namespace Onvif
         /// </summary>
         public void SetVideoSourceConfiguration(VideoSourceConfiguration configuration, bool forcePersistence)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
-            var item = _profileList.FirstOrDefault(profile => profile.streamPrefix == newStreamPrefix && profile.VideoSourceConfiguration.token == configuration.token);
+            var item = _profileList.FirstOrDefault(profile => profile.streamPrefix == accountName && profile.VideoSourceConfiguration.token == configuration.token);
 
             if (item == null)
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name, "NoConfig");
@@ -368,14 +368,14 @@ namespace Onvif
         [return: MessageParameter(Name = "Configurations")]
         public GetCompatibleVideoSourceConfigurationsResponse GetCompatibleVideoSourceConfigurations(GetCompatibleVideoSourceConfigurationsRequest request)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
 
             GetCompatibleVideoSourceConfigurationsResponse result = new GetCompatibleVideoSourceConfigurationsResponse();
 
             // Only the profile named by the request is used, so the result holds zero or one
             // configuration; an unknown token gives an empty array, not a fault.
             var profileList =
-                _profileList.Where(profile => profile.streamPrefix == newStreamPrefix && profile.token == request.ProfileToken)
+                _profileList.Where(profile => profile.streamPrefix == accountName && profile.token == request.ProfileToken)
                     .ToList();
             result.Configurations = new VideoSourceConfiguration[profileList.Count];
 
@@ -394,7 +394,7 @@ namespace Onvif
         [return: MessageParameter(Name = "Options")]
         public VideoSourceConfigurationOptions GetVideoSourceConfigurationOptions(string configurationToken, string profileToken)
         {
-            var newStreamPrefix = GetAccountFromContext();
+            var accountName = GetAccountFromContext();
             VideoSourceConfigurationOptions result = new VideoSourceConfigurationOptions();
 
 
@@ -430,7 +430,7 @@ namespace Onvif
             // profile's source and bounds are reported.
             foreach (var item in results)
             {
-                if (String.Equals(item.streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase))
+                if (String.Equals(item.streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase))
                 {
                     result.VideoSourceTokensAvailable =
                         new[] { item.VideoSourceConfiguration.token };
@@ -695,12 +695,12 @@ namespace Onvif
             // order has no effect.
             MediaUri result = new MediaUri();
 
-            string newStreamPrefix = GetAccountFromContext();
+            string accountName = GetAccountFromContext();
 
             Profile profile = null;
             foreach (var item in _profileList)
             {
-                if (String.Equals(item.streamPrefix, newStreamPrefix, StringComparison.CurrentCultureIgnoreCase) && item.token == profileToken)
+                if (String.Equals(item.streamPrefix, accountName, StringComparison.CurrentCultureIgnoreCase) && item.token == profileToken)
                 {
                     profile = item;
                 }
@@ -711,7 +711,7 @@ namespace Onvif
                 throw new OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name, "NoProfile");
             // The stream key is built as "/prefix/name" from the profile name, not its token, and
             // the indexer throws if no stream is registered under that key.
-            result.Uri = $"http://{this.StreamList[$"/{newStreamPrefix}/{profile.Name}"].Source.Ip}/fastjpeg";
+            result.Uri = $"http://{this.StreamList[$"/{accountName}/{profile.Name}"].Source.Ip}/fastjpeg";
 
             // The first IPv4 address of this host replaces localhost so a remote client gets an
             // address it can reach; it is looked up on every call, even when the URI has no
