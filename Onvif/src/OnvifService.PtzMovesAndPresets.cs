@@ -28,11 +28,11 @@ namespace Onvif
 
             // The profile's PTZ configuration token must match a known media PTZ configuration.
             // Otherwise there is no controller to drive.
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var conData = pTZConfiguration.ptzControl.GetPtzControllerData();
+            var conData = ptzConfiguration.ptzControl.GetPtzControllerData();
             int? pan_val = null;
             int? tilt_val = null;
             int? zoom_val = null;
@@ -93,7 +93,7 @@ namespace Onvif
             }
 
             // The final argument is passed as 1 on every move call in this file.
-            pTZConfiguration.ptzControl.AbsoluteMove(pan_val, tilt_val, zoom_val, pan_speed, tilt_speed, 1);
+            ptzConfiguration.ptzControl.AbsoluteMove(pan_val, tilt_val, zoom_val, pan_speed, tilt_speed, 1);
             // Any move away from a stored position reports "Left" with no preset attached.
             AddPresetEvent("Left", profile.PTZConfiguration, null);
         }
@@ -127,29 +127,29 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var lvPresets = pTZConfiguration.ptzControl.GetPresets();
+            var presets = ptzConfiguration.ptzControl.GetPresets();
             // The array is sized to every controller preset; the slots of those skipped below are
             // dropped before it is returned.
-            response.Preset = new PTZPreset[lvPresets.Count];
-            for (var index = 0; index < lvPresets.Count; index++)
+            response.Preset = new PTZPreset[presets.Count];
+            for (var index = 0; index < presets.Count; index++)
             {
                 // Non-digital presets and the reserved home preset "onvif_home" are not exposed as
                 // presets. This keeps the home position out of preset lists.
-                if (!lvPresets[index].IsDigital || lvPresets[index].Name == "onvif_home")
+                if (!presets[index].IsDigital || presets[index].Name == "onvif_home")
                     continue;
 
                 // The token is the controller's numeric preset index as text. GotoPreset and
                 // RemovePreset parse it back with int.TryParse.
-                var p = new PTZPreset { Name = lvPresets[index].Name, token = lvPresets[index].Index.ToString() };
+                var p = new PTZPreset { Name = presets[index].Name, token = presets[index].Index.ToString() };
                 // Digital presets hold pan -180..180, tilt 0..180 and zoom 0..100, as GotoPreset reads
                 // them; each is mapped into the client's -1..1 (zoom 0..1).
-                var panResult = Map(-180, 180, -1, 1, lvPresets[index].X);
-                var tiltResult = Map(0, 180, -1, 1, lvPresets[index].Y);
-                var zoomResult = Map(0, 100, 0, 1, lvPresets[index].Z);
+                var panResult = Map(-180, 180, -1, 1, presets[index].X);
+                var tiltResult = Map(0, 180, -1, 1, presets[index].Y);
+                var zoomResult = Map(0, 100, 0, 1, presets[index].Z);
                 p.PTZPosition = new PTZVector
                 {
                     PanTilt = new Vector2D { x = panResult, y = tiltResult },
@@ -175,11 +175,11 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var ptzPattern = pTZConfiguration.ptzControl.GetPatterns().FirstOrDefault(item => item.Name == presetTourToken);
+            var ptzPattern = ptzConfiguration.ptzControl.GetPatterns().FirstOrDefault(item => item.Name == presetTourToken);
             // An unknown tour token is reported as an invalid argument.
             if (ptzPattern != null)
             {
@@ -206,12 +206,12 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             // Every pattern becomes one tour, with the name used as both name and token.
-            var patterns = pTZConfiguration.ptzControl.GetPatterns();
+            var patterns = ptzConfiguration.ptzControl.GetPatterns();
             response.PresetTour = new PresetTour[patterns.Count];
             for (var index = 0; index < patterns.Count; index++)
             {
@@ -232,8 +232,8 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             int? pan_speed = null;
@@ -256,8 +256,8 @@ namespace Onvif
                 tilt_speed = Convert.ToInt32(speed.PanTilt.y);
             }
 
-            var controllerData = pTZConfiguration.ptzControl.GetPtzControllerData();
-            var preset = pTZConfiguration.ptzControl.GetPresets().FirstOrDefault(item => item.Name == "onvif_home");
+            var controllerData = ptzConfiguration.ptzControl.GetPtzControllerData();
+            var preset = ptzConfiguration.ptzControl.GetPresets().FirstOrDefault(item => item.Name == "onvif_home");
             if (preset != null && preset.IsDigital)
             {
                 // Home and preset positions are stored in degrees and percent. Pan covers
@@ -268,12 +268,12 @@ namespace Onvif
                 var tiltResult = Map(0, 180, controllerData.Limits.Tilt.Min, controllerData.Limits.Tilt.Max, preset.Y);
                 var zoomResult = Map(0, 100, controllerData.Limits.Zoom.Min, controllerData.Limits.Zoom.Max, preset.Z);
                 // The casts truncate toward zero rather than rounding.
-                pTZConfiguration.ptzControl.AbsoluteMove((int)panResult, (int)tiltResult, (int)zoomResult, pan_speed, tilt_speed, 1);
+                ptzConfiguration.ptzControl.AbsoluteMove((int)panResult, (int)tiltResult, (int)zoomResult, pan_speed, tilt_speed, 1);
             }
             else
             {
                 // Without a digital home preset, every axis goes to its configured minimum.
-                pTZConfiguration.ptzControl.AbsoluteMove(controllerData.Limits.Pan.Min, controllerData.Limits.Tilt.Min,
+                ptzConfiguration.ptzControl.AbsoluteMove(controllerData.Limits.Pan.Min, controllerData.Limits.Tilt.Min,
                     controllerData.Limits.Zoom.Min, pan_speed, tilt_speed, 1);
             }
 
@@ -289,20 +289,20 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             // A token that is not an integer is an invalid argument, as in RemovePreset.
             if (!int.TryParse(presetToken, out var presetIndex))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var preset = pTZConfiguration.ptzControl.GetPresets().FirstOrDefault(item => item.Index == presetIndex);
+            var preset = ptzConfiguration.ptzControl.GetPresets().FirstOrDefault(item => item.Index == presetIndex);
             // Only digital presets can be driven, because their stored X/Y/Z are needed for the
             // absolute move. A missing or non-digital preset is an invalid argument.
             if (preset != null && preset.IsDigital)
             {
-                var controllerData = pTZConfiguration.ptzControl.GetPtzControllerData();
+                var controllerData = ptzConfiguration.ptzControl.GetPtzControllerData();
                 var maxPan = controllerData.Limits.Pan.Max == 0 ? 36000 : controllerData.Limits.Pan.Max;
                 var panResult = Map(-180, 180, controllerData.Limits.Pan.Min, maxPan, preset.X);
                 var tiltResult = Map(0, 180, controllerData.Limits.Tilt.Min, controllerData.Limits.Tilt.Max, preset.Y);
@@ -327,7 +327,7 @@ namespace Onvif
                     tilt_speed = Convert.ToInt32(speed.PanTilt.y);
                 }
 
-                pTZConfiguration.ptzControl.AbsoluteMove((int)panResult, (int)tiltResult, (int)zoomResult, pan_speed, tilt_speed, 1);
+                ptzConfiguration.ptzControl.AbsoluteMove((int)panResult, (int)tiltResult, (int)zoomResult, pan_speed, tilt_speed, 1);
                 // Raises "Invoked" with the preset, unlike moves, which raise "Left".
                 AddPresetEvent("Invoked", profile.PTZConfiguration, preset);
             }
@@ -355,11 +355,11 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var conData = pTZConfiguration.ptzControl.GetPtzControllerData();
+            var conData = ptzConfiguration.ptzControl.GetPtzControllerData();
             int? pan_val = null;
             int? tilt_val = null;
             int? zoom_val = null;
@@ -405,7 +405,7 @@ namespace Onvif
                 tilt_speed = Convert.ToInt32(speed.PanTilt.y);
             }
 
-            pTZConfiguration.ptzControl.RelativeMove(pan_val, tilt_val, zoom_val, pan_speed, tilt_speed, 1);
+            ptzConfiguration.ptzControl.RelativeMove(pan_val, tilt_val, zoom_val, pan_speed, tilt_speed, 1);
             AddPresetEvent("Left", profile.PTZConfiguration, null);
         }
 
@@ -419,15 +419,15 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             if (!int.TryParse(presetToken, out var presetIndex))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            if (pTZConfiguration.ptzControl.GetPresets().Any(preset => preset.Index == presetIndex))
-                pTZConfiguration.ptzControl.DeletePreset(presetIndex);
+            if (ptzConfiguration.ptzControl.GetPresets().Any(preset => preset.Index == presetIndex))
+                ptzConfiguration.ptzControl.DeletePreset(presetIndex);
             else
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
         }
@@ -452,16 +452,16 @@ namespace Onvif
             if (string.IsNullOrEmpty(profile?.streamPrefix))
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
-            var pTZConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
-            if (pTZConfiguration == null)
+            var ptzConfiguration = _mediaPtzConfigs.FirstOrDefault(cfg => cfg.token == profile.PTZConfiguration?.token);
+            if (ptzConfiguration == null)
                 throw new Exceptions.OnvifInvalidArgValException(MethodBase.GetCurrentMethod().Name);
 
             // Any existing home preset is deleted first, so there is at most one after the add.
-            if (pTZConfiguration.ptzControl.GetPresets().Any(preset => preset.Name.ToString() == "onvif_home"))
-                pTZConfiguration.ptzControl.DeletePreset("onvif_home");
+            if (ptzConfiguration.ptzControl.GetPresets().Any(preset => preset.Name.ToString() == "onvif_home"))
+                ptzConfiguration.ptzControl.DeletePreset("onvif_home");
 
             // The second argument is passed as null.
-            pTZConfiguration.ptzControl.AddDigitalPreset("onvif_home", null);
+            ptzConfiguration.ptzControl.AddDigitalPreset("onvif_home", null);
         }
 
         #endregion
