@@ -32,8 +32,8 @@ namespace Onvif
                 var uriResult = new System.Uri(stream.Value.Uri);
                 // Segments[0] is "/", so index 1 is the first path segment including its trailing
                 // slash. A path with no segments after the root throws IndexOutOfRangeException.
-                var isUsi = uriResult.Segments[1];
-                var isStreamId = uriResult.Segments.Last();
+                var prefixSegment = uriResult.Segments[1];
+                var streamName = uriResult.Segments.Last();
                 var sys = VxConnect.Framework.Core.Instance.GetVxSystems(false).FirstOrDefault(vxSystem => vxSystem.Id == stream.Value.Source.SystemId);
 
                 if (sys == null)
@@ -45,7 +45,7 @@ namespace Onvif
                     // Because the first segment keeps its trailing slash, this concatenation
                     // yields the form "a/b". Any failure while opening the control drops only this
                     // stream.
-                    ptzControl = new PtzControl($"{isUsi}{isStreamId}", sys.Username, sys.Password, false);
+                    ptzControl = new PtzControl($"{prefixSegment}{streamName}", sys.Username, sys.Password, false);
                 }
                 catch (Exception)
                 {
