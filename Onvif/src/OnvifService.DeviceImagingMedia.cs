@@ -484,8 +484,8 @@ namespace Onvif
                             },
                             GovLengthRange = new Media.IntRange()
                             {
-                                Min = (int)item.VideoEncoderConfiguration.H264.GovLength,
-                                Max = (int)item.VideoEncoderConfiguration.H264.GovLength
+                                Min = item.VideoEncoderConfiguration.H264.GovLength,
+                                Max = item.VideoEncoderConfiguration.H264.GovLength
                             },
                             H264ProfilesSupported = new H264Profile[]
                             {
@@ -543,8 +543,8 @@ namespace Onvif
                             },
                             GovLengthRange = new Media.IntRange()
                             {
-                                Min = (int)item.VideoEncoderConfiguration.MPEG4.GovLength,
-                                Max = (int)item.VideoEncoderConfiguration.MPEG4.GovLength
+                                Min = item.VideoEncoderConfiguration.MPEG4.GovLength,
+                                Max = item.VideoEncoderConfiguration.MPEG4.GovLength
                             },
                             Mpeg4ProfilesSupported = new Mpeg4Profile[]
                             {

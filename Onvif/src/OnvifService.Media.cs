@@ -285,7 +285,7 @@ namespace Onvif
 
             // The token is matched across all accounts first and the caller's account is checked
             // in the loop, so another account's token ends in the same fault as an unknown one.
-            var profileList = _profileList.Where(profile => profile.VideoSourceConfiguration.token == configurationToken).ToList(); ;
+            var profileList = _profileList.Where(profile => profile.VideoSourceConfiguration.token == configurationToken).ToList();
 
             foreach (var profile in profileList)
             {

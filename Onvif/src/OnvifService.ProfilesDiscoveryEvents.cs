@@ -67,7 +67,7 @@ namespace Onvif
             int sourceToken = 1;
             int encoderToken = 1;
 
-            foreach (var stream in streams.Where(strm => strm.Value.Enabled && strm.Value.Source != null && strm.Value.Source != null))
+            foreach (var stream in streams.Where(strm => strm.Value.Enabled && strm.Value.Source != null))
             {
                 var system = Core.Instance.Systems.FirstOrDefault(sys => sys.Id == stream.Value.Source.SystemId);
                 var source = system?.GetDataSourceById(stream.Value.Source.Id);

@@ -117,8 +117,7 @@ namespace Onvif
                 {
                     Task.Run(() =>
                     {
-                        var sub = subscriber;
-                        sub.SendNotification(new Notify1
+                        subscriber.SendNotification(new Notify1
                         {
                             Notify =
                                 new Notify { NotificationMessage = new[] { notification } }
