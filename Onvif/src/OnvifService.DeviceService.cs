@@ -206,7 +206,7 @@ namespace Onvif
             var retVal = new DeviceNamespace.NTPInformation();
             var allSystems = VxConnect.Framework.Core.Instance.Systems;
             List<string> ntpAddresses = new List<string>();
-            List<string> ntpIpAdresses = new List<string>();
+            List<string> ntpIpAddresses = new List<string>();
             // Every system's configured time server is reported; a null system or missing cluster
             // or time config is skipped via the null-conditional chain, and duplicates across
             // systems are kept.
@@ -219,7 +219,7 @@ namespace Onvif
                     // everything else is treated as a DNS name.
                     if(System.Net.IPAddress.TryParse(ntpAddress, out System.Net.IPAddress ip))
                     {
-                        ntpIpAdresses.Add(ntpAddress);
+                        ntpIpAddresses.Add(ntpAddress);
                     }
                     else
                     {
@@ -230,7 +230,7 @@ namespace Onvif
 
             // Servers always come from configuration, so FromDHCP is always false.
             retVal.FromDHCP = false;
-            var ntpCount = ntpAddresses.Count + ntpIpAdresses.Count;
+            var ntpCount = ntpAddresses.Count + ntpIpAddresses.Count;
             // With no servers configured NTPManual stays null rather than becoming an empty array.
             if(ntpCount > 0)
             {
@@ -242,12 +242,12 @@ namespace Onvif
                     retVal.NTPManual[i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.DNS, DNSname = ntpAddresses[i] };
                 }
 
-                for (int i = 0; i < ntpIpAdresses.Count; i++)
+                for (int i = 0; i < ntpIpAddresses.Count; i++)
                 {
-                    if (System.Net.IPAddress.Parse(ntpIpAdresses[i]).AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
-                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv6, IPv6Address = ntpIpAdresses[i] };
+                    if (System.Net.IPAddress.Parse(ntpIpAddresses[i]).AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv6, IPv6Address = ntpIpAddresses[i] };
                     else
-                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv4, IPv4Address = ntpIpAdresses[i] };
+                        retVal.NTPManual[ntpAddresses.Count + i] = new DeviceNamespace.NetworkHost() { Type = DeviceNamespace.NetworkHostType.IPv4, IPv4Address = ntpIpAddresses[i] };
                 }
             }
 
