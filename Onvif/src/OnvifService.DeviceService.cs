@@ -503,9 +503,9 @@ namespace Onvif
                         security.SetAttribute("RELToken", "false");
 
                         // Resolve and Bye are advertised only while the device is discoverable, so
-                        // these follow _discoveryMode at the time of the call.
-                        system.SetAttribute("DiscoveryResolve", _discoveryMode == DeviceNamespace.DiscoveryMode.Discoverable ? "true" : "false");
-                        system.SetAttribute("DiscoveryBye", _discoveryMode == DeviceNamespace.DiscoveryMode.Discoverable ? "true" : "false");
+                        // these follow CurrentDiscoveryMode at the time of the call.
+                        system.SetAttribute("DiscoveryResolve", CurrentDiscoveryMode == DeviceNamespace.DiscoveryMode.Discoverable ? "true" : "false");
+                        system.SetAttribute("DiscoveryBye", CurrentDiscoveryMode == DeviceNamespace.DiscoveryMode.Discoverable ? "true" : "false");
                         system.SetAttribute("RemoteDiscovery", "false");
                         system.SetAttribute("SystemBackup", "false");
                         system.SetAttribute("SystemLogging", "false");

@@ -181,7 +181,7 @@ namespace Onvif
         /// starting or stopping probe listening and sending a hello or bye to match, then saves the
         /// plugin config.
         /// </summary>
-        private DiscoveryMode _discoveryMode
+        private DiscoveryMode CurrentDiscoveryMode
         {
             get
             {
@@ -234,7 +234,7 @@ namespace Onvif
             // announced.
             LoadStreams();
 
-            if (_discoveryMode == DiscoveryMode.NonDiscoverable)
+            if (CurrentDiscoveryMode == DiscoveryMode.NonDiscoverable)
                 return;
 
             ListenForProbes();

@@ -70,7 +70,7 @@ namespace Onvif
                 {
                     XAddr = DeviceServiceAddress,
                     Network = new NetworkCapabilities1 { IPFilterSpecified = true, ZeroConfigurationSpecified = true, IPVersion6Specified = true, DynDNSSpecified = true, IPFilter = false, ZeroConfiguration = false, IPVersion6 = false, DynDNS = false, Extension = new NetworkCapabilitiesExtension { Dot11ConfigurationSpecified = true, Dot11Configuration = false } },
-                    System = new SystemCapabilities1 { DiscoveryResolve = _discoveryMode == DiscoveryMode.Discoverable, DiscoveryBye = _discoveryMode == DiscoveryMode.Discoverable, RemoteDiscovery = false, SystemBackup = false, SystemLogging = false, FirmwareUpgrade = false, SupportedVersions = new List<OnvifVersion> { new OnvifVersion { Major = 1, Minor = 0 } }.ToArray(), Extension = new SystemCapabilitiesExtension { HttpFirmwareUpgradeSpecified = false, HttpSupportInformationSpecified = false, HttpSystemBackupSpecified = false, HttpSystemLoggingSpecified = false } },
+                    System = new SystemCapabilities1 { DiscoveryResolve = CurrentDiscoveryMode == DiscoveryMode.Discoverable, DiscoveryBye = CurrentDiscoveryMode == DiscoveryMode.Discoverable, RemoteDiscovery = false, SystemBackup = false, SystemLogging = false, FirmwareUpgrade = false, SupportedVersions = new List<OnvifVersion> { new OnvifVersion { Major = 1, Minor = 0 } }.ToArray(), Extension = new SystemCapabilitiesExtension { HttpFirmwareUpgradeSpecified = false, HttpSupportInformationSpecified = false, HttpSystemBackupSpecified = false, HttpSystemLoggingSpecified = false } },
                     Security = new SecurityCapabilities1 { TLS11 = false, TLS12 = false, OnboardKeyGeneration = false, AccessPolicyConfig = false, X509Token = false, SAMLToken = false, KerberosToken = false, RELToken = false, Extension = new SecurityCapabilitiesExtension { TLS10 = false, Extension = new SecurityCapabilitiesExtension2 { Dot1X = false, RemoteUserHandling = false } } },
                     IO = new IOCapabilities { InputConnectors = 0, InputConnectorsSpecified = true, RelayOutputs = 0, RelayOutputsSpecified = true }
                 };
@@ -147,12 +147,12 @@ namespace Onvif
         [return: System.ServiceModel.MessageParameter(Name = "DiscoveryMode")]
         public DiscoveryMode GetDiscoveryMode()
         {
-            return _discoveryMode;
+            return CurrentDiscoveryMode;
         }
 
         public void SetDiscoveryMode(DiscoveryMode DiscoveryMode)
         {
-            _discoveryMode = DiscoveryMode;
+            CurrentDiscoveryMode = DiscoveryMode;
         }
 
         [return: System.ServiceModel.MessageParameter(Name = "RemoteDiscoveryMode")]
@@ -538,7 +538,7 @@ namespace Onvif
 
             // A Bye is sent only when discoverable, since an undiscoverable device announced
             // nothing.
-            if (_discoveryMode == DiscoveryMode.Discoverable)
+            if (CurrentDiscoveryMode == DiscoveryMode.Discoverable)
             {
                 SendHelloByeMessage(false);
             }
